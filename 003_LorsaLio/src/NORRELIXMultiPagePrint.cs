@@ -1,0 +1,388 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace LorsaLio
+{
+	public class NORRELIXMultiPagePrint
+	{
+		/// <summary>
+		/// One args instance is reused for every report, so a handler sees the latest exception
+		/// only while it runs.
+		/// </summary>
+		private ExceptionArgs args = new ExceptionArgs();
+		private TraceHandler traceHandler;
+		public delegate void TraceHandler(ExceptionArgs ex);
+		public event TraceHandler OnTraceHandler
+		{
+			add { traceHandler += value; }
+			remove { traceHandler -= value; }
+		}
+		
+		private NORRELIXDocument doc;
+		
+		public NORRELIXDocument Doc
+		{
+			get{
+				return doc;
+			}
+			set{
+				doc = value;
+			}
+		}
+		
+		private PrintPreviewDialog dlgPreview = new PrintPreviewDialog();
+		private float x=0,y=0;
+		
+		public NORRELIXMultiPagePrint() {
+			}
+		
+		/// <summary>
+		/// The handler is removed before it is added, so showing the dialogs several times never
+		/// attaches it twice.
+		/// </summary>
+		private void Printing() {
+			this.doc.PrintPage -= 
+				new PrintPageEventHandler(this.OnPrintPage);
+			this.doc.PrintPage += 
+				new PrintPageEventHandler(this.OnPrintPage);
+		}
+	
+		public Font ShowFontDialog(){
+			FontDialog dlgfont = new FontDialog();
+			try {
+				dlgfont.ShowDialog();
+			} catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			}
+			// The dialog's Font is returned even when the dialog is cancelled.
+			return dlgfont.Font;
+		}
+		
+		public void ShowPrint(){
+			Printing();
+			try { 
+				// appication icon
+				dlgPreview.Icon = new System.Drawing.Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("LorsaLio.img.show.ico"));
+				dlgPreview.Document = doc;
+				dlgPreview.Show();
+			}
+			catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			}
+		}
+		
+		public void Print() {
+			Printing();
+			try {
+				PrintDialog dlgPrint = new PrintDialog();
+				dlgPrint.Document = doc;
+				if (dlgPrint.ShowDialog() == DialogResult.OK) {
+					doc.Print();
+				}
+			} catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			}
+		}
+		
+		/// <summary>
+		/// calculate row split characters
+		/// </summary>
+		private string CheckLength(ref string text, Font font, enmPos pos, PrintPageEventArgs e, string split) {
+			string buffer = string.Empty;
+			Form frmEmpty = new Form();
+			bool retBool = true;
+			
+			while (retBool) {
+				// The text is consumed one character at a time, and the loop stops only when the
+				// buffer is at least as wide as the limit.
+				buffer += text.Substring(0, 1);
+				text = text.Remove(0, 1);
+				
+				// The split argument is a fraction such as "0,5", so this compares the text
+				// against that share of the margin width.
+				if ( 
+				    		Convert.ToSingle(e.MarginBounds.Width) 
+				    		* Convert.ToSingle(split) 
+				    		<= (int)frmEmpty.CreateGraphics().MeasureString(buffer, font).Width ) {
+					retBool = false;
+				}
+			}
+			// check left/right for ' '; not in middle
+			if (buffer.LastIndexOf(' ') > 0) {				
+				retBool=true;
+				while (retBool) {
+					text = buffer.Substring(buffer.Length-1, 1) + text;
+					buffer = buffer.Remove(buffer.Length-1, 1);
+					if (buffer.LastIndexOf(' ') == buffer.Length-1) {
+						// For right alignment the trailing space also goes back to the remaining
+						// text, so the printed piece ends flush with the margin.
+						if (pos == enmPos.right) {
+							text = buffer.Substring(buffer.Length-1, 1) + text;
+							buffer = buffer.Remove(buffer.Length-1, 1);
+						}
+						retBool = false;
+					}
+				
+				}	
+			}
+			return buffer;
+		}
+			
+		/// <summary>
+		/// calculate row split characters
+		/// </summary>
+		private string CheckLength(ref NORRELIXText text, PrintPageEventArgs e) {
+			string buffer = string.Empty;
+			Form frmEmpty = new Form();
+			bool retBool = true;
+			
+			while (retBool) {
+				buffer += text.Text.Substring(0, 1);
+				text.Text = text.Text.Remove(0, 1);
+
+				if ( e.MarginBounds.Width 
+				    		<= (int)frmEmpty.CreateGraphics().MeasureString(buffer, text.Font).Width ) {
+					retBool=false;
+				}
+			}
+			// check left/right for ' '; not in middle
+			if (buffer.LastIndexOf(' ') > 0) {				
+				retBool=true;
+				while (retBool) {
+					text.Text = buffer.Substring(buffer.Length-1, 1) + text.Text;
+					buffer = buffer.Remove(buffer.Length-1, 1);
+					if (buffer.LastIndexOf(' ') == buffer.Length-1) {
+						if (text.Pos == enmPos.right) {
+							text.Text = buffer.Substring(buffer.Length-1, 1) + text.Text;
+							buffer = buffer.Remove(buffer.Length-1, 1);
+						}
+						retBool=false;
+					}
+				
+				}	
+			}
+			return buffer;
+		}
+		
+		/// <summary>
+		/// Print one row
+		/// </summary>
+		private bool Print(NORRELIXText text, PrintPageEventArgs e, float x, float y) {
+			try {
+				Form frm = new Form();
+				int lengthText = (int)frm.CreateGraphics().MeasureString(text.Text, text.Font).Width;
+
+				if (e.MarginBounds.Width < lengthText) {
+					while (e.MarginBounds.Width < lengthText) {
+						// CheckLength takes the leading piece off text.Text, so each pass prints
+						// the next part of the row.
+						string width = CheckLength(ref text, e); // width
+						float xOffset=0;
+						
+						if (text.Pos != enmPos.left) {
+							xOffset = e.MarginBounds.Width 
+								- frm.CreateGraphics().MeasureString(width, text.Font).Width;
+							if (text.Pos == enmPos.center) {
+								xOffset /= 2;
+							}
+						}
+						e.Graphics.DrawString(width, text.Font, Brushes.Black, x+xOffset, y);
+						
+						// This returns false while space remains on the page, so the caller does
+						// not advance Offset and the rest of the row is printed again from the
+						// next line.
+						if (y+text.Font.GetHeight(e.Graphics) < e.MarginBounds.Bottom) {
+							return false;
+						}
+					}	
+				}
+				if (e.MarginBounds.Width >= lengthText) {
+					float xOffset = 0;
+					
+					if (text.Pos != enmPos.left) {
+						text.Text = text.Text.Trim();
+						xOffset = e.MarginBounds.Width 
+						- frm.CreateGraphics().MeasureString(text.Text, text.Font).Width;
+						
+						if (text.Pos == enmPos.center) {
+							xOffset /= 2;
+						}
+					}
+					e.Graphics.DrawString(text.Text, text.Font, Brushes.Black, x+xOffset, y);
+					text.Text = text.Text.Trim();
+				}
+			} catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			} 
+			
+			return true;
+		}
+		
+		/// <summary>
+		/// Print one complete Columns
+		/// </summary>
+		private bool Print(NORRELIXText text, PrintPageEventArgs e, float x, ref float y, string[] split) {
+			try {
+				Form frm = new Form();
+				
+				float _tmpY = y;
+				float _maxReach = y;
+				
+				// Text and ColumnPos are both split on SpliterChar, and each needs at least as
+				// many parts as ColumnSize.
+				string[] tmpStrings = text.Text.Split(text.SpliterChar);
+				string[] strAign = text.ColumnPos.Split(text.SpliterChar);
+				for (int i = 0; i < split.Length; i ++) {
+					
+					if (tmpStrings[i] != string.Empty) {
+						int lengthText = (int)frm.CreateGraphics().MeasureString(tmpStrings[i], text.Font).Width;
+						
+						
+						// calculate string length (all columns)
+						split[i] = "0," + split[i];
+						y = _tmpY;
+						// The column share becomes "0,<n>", so "25" reads as 0.25 of the margin
+						// width; this relies on a culture whose decimal separator is a comma.
+						// Example: 900 px of text in a 0.25 column of a 600 px margin gives
+						// 900/150 + 0.5 = 6.5, which rounds to 6 lines.
+						float tmpRowLength = Convert.ToInt32(Convert.ToSingle(lengthText) / (Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) +.5);
+						if (tmpRowLength < 1)
+							tmpRowLength = 1;
+						// calculate text rows (one and more)
+						NORRELIXToPrintedRows rowPrint = new NORRELIXToPrintedRows(Convert.ToInt32(tmpRowLength));
+						rowPrint.ColumnAligan = text.Pos;
+						rowPrint.ColumnFont = text.Font;
+						rowPrint.ColumnId = i;
+						rowPrint.ColumnY[0] = y;
+						// origin alignment
+						int srow = 0;
+						for (int row = 0; row < rowPrint.ColumnTextRow.Length; row ++) {
+							string strPrint = string.Empty;
+							if (Convert.ToSingle(lengthText) > Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) {
+								strPrint = CheckLength(ref tmpStrings[i], text.Font, text.Pos, e, split[i]);
+							} else
+								strPrint = tmpStrings[i];
+							float xOffset = 0;
+										
+							// alignment
+							if (text.Pos != enmPos.left
+							    || strAign[i] != string.Empty) {
+								// A non-empty ColumnPos entry triggers offset alignment; "^"
+								// centres the text, and any other non-empty value right-aligns it.
+								xOffset = Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])
+									- frm.CreateGraphics().MeasureString(strPrint, text.Font).Width;
+						
+								if (text.Pos == enmPos.center	|| strAign[i] == "^") {
+									xOffset /= 2;
+								}
+							}
+							
+							rowPrint.ColumnTextRow[srow] = strPrint.Trim() ; 
+							rowPrint.ColumnX[srow] = x+xOffset;
+							// set Y distance
+							rowPrint.ColumnY[srow]= y;
+							
+							y = y + text.Font.GetHeight(e.Graphics);
+							if (y>_maxReach)
+								_maxReach=y;
+							srow++;
+							lengthText = (int)frm.CreateGraphics().MeasureString(tmpStrings[i], text.Font).Width;
+						}
+						
+						for (int row = 0; row < rowPrint.ColumnTextRow.Length; row ++) {				
+							e.Graphics.DrawString(rowPrint.ColumnTextRow[row], 
+						                      rowPrint.ColumnFont, 
+						                      Brushes.Black, 
+						                      rowPrint.ColumnX[row],
+						                      rowPrint.ColumnY[row]);
+						}
+						x+=e.MarginBounds.Width*Convert.ToSingle(split[i]);
+					}
+				}
+				// y ends at the bottom of the tallest column, so the next row starts below all of
+				// them.
+				y=_maxReach;
+			} catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			} 
+			return true;
+		}
+		
+		/// <summary>
+		/// print page
+		/// </summary>
+		private void OnPrintPage(object sender, PrintPageEventArgs e) {
+			try {
+				NORRELIXDocument tmpDoc = (NORRELIXDocument)sender;
+				x = e.MarginBounds.Left;
+				y = e.MarginBounds.Top;
+				// PageNumber and Offset are kept on the document, so they carry over from one
+				// PrintPage call to the next.
+				tmpDoc.PageNumber +=1;
+				
+				// The header goes halfway between the page top and the top margin.
+				Print(tmpDoc.HaederRow, e, x, y/2);
+				
+				// The row's font height is read before Offset is checked against the upper bound,
+				// so the row at the current Offset must exist. Every entry of TextRows must be
+				// filled in, because the array starts with null entries.
+				while (y+tmpDoc.TextRows[tmpDoc.Offset].Font.GetHeight(e.Graphics) < e.MarginBounds.Bottom
+				      && tmpDoc.Offset<=tmpDoc.TextRows.GetUpperBound(0)) 
+				{	
+					string[] splitt = tmpDoc.TextRows[tmpDoc.Offset].ColumnSize.Split(tmpDoc.TextRows[tmpDoc.Offset].SpliterChar);
+					
+					if (splitt.Length == 1) {
+						// print text
+						if (Print(tmpDoc.TextRows[tmpDoc.Offset], 
+						          e, x, y)) {
+							tmpDoc.Offset++;
+							if (tmpDoc.Offset > tmpDoc.TextRows.GetUpperBound(0))
+								break;
+						}
+						// This runs after Offset has moved on, so the height added comes from the
+						// next row's font.
+						y+=tmpDoc.TextRows[tmpDoc.Offset].Font.GetHeight(e.Graphics);
+					} else if (Print(tmpDoc.TextRows[tmpDoc.Offset], e, x, ref y, splitt)) {
+						tmpDoc.Offset++;
+						if (tmpDoc.Offset > tmpDoc.TextRows.GetUpperBound(0))
+							break;
+					}
+				}
+				// end of printing
+				y=e.MarginBounds.Bottom 
+					+ ((float)e.PageBounds.Bottom 
+					- (float)e.MarginBounds.Bottom) /2;
+				Print(tmpDoc.FooterRow, e, x, y);
+				
+				Form frmEmpty = new Form();
+				Font fontPrint = new Font("Arial", 8);
+				float xPage = e.MarginBounds.Width 
+					- frmEmpty.CreateGraphics().MeasureString("- " + tmpDoc.PageNumber + " -", fontPrint).Width;
+
+				e.Graphics.DrawString("- " + tmpDoc.PageNumber + " -", fontPrint, 
+				                      Brushes.Black, 
+				                      e.MarginBounds.X + (xPage/2), 
+				                      y);
+				if (tmpDoc.Offset <= tmpDoc.TextRows.GetUpperBound(0))
+					e.HasMorePages = true;
+				else {
+					// The counters are reset after the last page, so a later preview or print
+					// starts again at page 1.
+					tmpDoc.Offset = 0;
+					tmpDoc.PageNumber = 0;
+				}
+			} catch (Exception ex) {
+				args.Ex=ex;
+				if (traceHandler != null) traceHandler(args);
+			} 
+		}	
+	}
+}
