@@ -109,9 +109,9 @@ namespace BRALANEX
             sMail.Username = "support@vokabeltrainer.example";
             sMail.Subject = "NewCostumerNumber";
 
-            sMail.Receivers = new SsmMailAddress[1] { new SsmMailAddress("NewCostumerNumber", "support@vokabeltrainer.example", AddressType.eTo) };
+            sMail.Receivers = new SsmMailAddress[1] { new SsmMailAddress("NewCostumerNumber", "support@vokabeltrainer.example", AddressType.to) };
 
-            sMail.Priority = MailPriority.eHigh;
+            sMail.Priority = MailPriority.High;
             
             if (!sMail.sendMail())
             {

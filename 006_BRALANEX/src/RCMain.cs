@@ -13,7 +13,7 @@ namespace BRALANEX
 		#endregion
 
 		#region constants
-		const String HKEY_SOFTWARE = @"Software\VendorCo\VokabelTrainer2";
+		const String HKEY_SOFTWARE = @"Software\DrabeDex\VokabelTrainer2";
 		const String HKEY_SETUP = @"SYSTEM\Setup";
 		#endregion
 
