@@ -1,17 +1,190 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using CyriMex;
+using GalriNia;
+using LorsaLio;
+using Microsoft.Win32;
 using Xunit;
 
 namespace VokabelTrainer.Tests
 {
-	public class MultilingualTests
+	public class LibraryTests
 	{
 		[Fact]
-		public void StringByIdInBothLanguages()
+		public void MultilingualStringByIdInBothLanguages()
 		{
 			Multilingual.Multilingual ml = new Multilingual.Multilingual(Multilingual.enmLanguage.german);
 			Assert.Equal("Abbrechen", ml.GetLanguageString("3"));
 			ml.Language = Multilingual.enmLanguage.english;
 			Assert.Equal("Cancel", ml.GetLanguageString("3"));
 			Assert.Equal(string.Empty, ml.GetLanguageString("999"));
+		}
+
+		/// <summary>
+		/// A local SMTP server on port 25 (the library's port): refuses the first `refusals` DATA commands with 451,
+		/// then accepts; returns the received messages' text.
+		/// </summary>
+		private static StringBuilder SmtpServer(int refusals, out TcpListener listener, out Func<int> sessions)
+		{
+			TcpListener server = listener = new TcpListener(IPAddress.Loopback, 25);
+			server.Start();
+			StringBuilder received = new StringBuilder();
+			int count = 0;
+			sessions = () => count;
+			new Thread(() =>
+			{
+				try
+				{
+				while (true)
+				{
+					using (TcpClient c = server.AcceptTcpClient())
+					{
+						count++;
+						StreamReader r = new StreamReader(c.GetStream());
+						StreamWriter w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+						w.WriteLine("220 test");
+						string line;
+						while ((line = r.ReadLine()) != null)
+						{
+							string cmd = line.ToUpper();
+							if (cmd.StartsWith("EHLO")) w.WriteLine("250 test");
+							else if (cmd.StartsWith("DATA") && refusals-- > 0) w.WriteLine("451 try again");
+							else if (cmd.StartsWith("DATA"))
+							{
+								w.WriteLine("354 go");
+								while ((line = r.ReadLine()) != ".") received.AppendLine(line);
+								w.WriteLine("250 ok");
+							}
+							else if (cmd.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+							else w.WriteLine("250 ok");
+						}
+					}
+				}
+				}
+				catch (SocketException) { }
+			}) { IsBackground = true }.Start();
+			return received;
+		}
+
+		[Fact]
+		public void CyriMexSendsAndRetriesTransientReplies()
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "Anhang");
+			TcpListener listener; Func<int> sessions;
+			StringBuilder received = SmtpServer(2, out listener, out sessions);
+			SsmMail mail = new SsmMail();
+			mail.SmtpServer = "127.0.0.1";
+			mail.FromAddress = "from@example.org";
+			mail.FromName = "From";
+			mail.Subject = "Betreff";
+			mail.Body = new SsmMailBody("Hallo Welt");
+			mail.Receivers = new SsmMailAddress[] { new SsmMailAddress("To", "to@example.org", CyriMex.AddressType.to) };
+			mail.AddAttachment(new SsmMailAttachment(file, AttachmentType.file));
+			Assert.True(mail.sendMail());
+			Assert.Equal(3, sessions());
+			Assert.Contains("Subject: Betreff", received.ToString());
+			Assert.Contains("Hallo Welt", received.ToString());
+
+			// a server that refuses every time: five attempts, then false
+			listener.Stop();
+			received = SmtpServer(100, out listener, out sessions);
+			Assert.False(mail.sendMail());
+			Assert.Equal(5, sessions());
+			listener.Stop();
+		}
+
+		[Fact]
+		public void GalriNiaZipsWithPasswordAndUnzipsInPlace()
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "Vokabeln Vokabeln Vokabeln");
+			RarLib rar = new RarLib();
+			rar.Password = "geheim";
+			rar.RarLevel = RarLib.enmRarLevel.gut;
+			string zip = rar.ZipFile(file);
+			Assert.Equal(file + ".rar", zip);
+			Assert.NotEqual("Vokabeln Vokabeln Vokabeln", File.ReadAllText(zip));
+
+			Assert.True(rar.UnZipFile(zip));
+			Assert.Equal("Vokabeln Vokabeln Vokabeln", File.ReadAllText(zip));
+
+			// a wrong password fails and leaves nothing behind
+			zip = rar.ZipFile(file);
+			RarLib wrong = new RarLib();
+			wrong.Password = "falsch";
+			Assert.False(wrong.UnZipFile(zip));
+			Assert.False(File.Exists(zip));
+		}
+
+		[Fact]
+		public void LorsaLioPrintsHeaderColumnRowsFooterOnSeveralPages()
+		{
+			NORRELIXDocument doc = new NORRELIXDocument("150");
+			doc.HaederRow.Text = "Vokabeln";
+			doc.HaederRow.Font = new Font("Arial", 12);
+			doc.HaederRow.Pos = enmPos.center;
+			doc.FooterRow.Text = "Vokabel Trainer";
+			doc.FooterRow.Font = new Font("Arial", 8);
+			for (int i = 0; i < doc.TextRows.Length; i++)
+			{
+				doc.TextRows[i] = new NORRELIXText();
+				doc.TextRows[i].Text = "Frage " + i + "|Antwort " + i;
+				doc.TextRows[i].ColumnSize = "5|5";
+				doc.TextRows[i].ColumnPos = "|";
+				doc.TextRows[i].Font = new Font("Arial", 10);
+			}
+			NORRELIXMultiPagePrint print = new NORRELIXMultiPagePrint();
+			Exception error = null;
+			print.OnTraceHandler += a => error = a.Ex;
+			print.Doc = doc;
+			print.ShowPrint();
+			PreviewPrintController preview = new PreviewPrintController();
+			doc.PrintController = preview;
+			doc.Print();
+			Assert.Null(error);
+			Assert.Equal(3, preview.GetPreviewPageInfo().Length);
+			// the counters start again for the next preview
+			preview = new PreviewPrintController();
+			doc.PrintController = preview;
+			doc.Print();
+			Assert.Equal(3, preview.GetPreviewPageInfo().Length);
+		}
+
+		[Fact]
+		public void BralanexWritesNewCustomerNumberUnderTheMainProgramsKey()
+		{
+			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
+			Assert.Contains("ltiger Aufruf!", Run(bin, "", ""));
+
+			string output = Run(bin, "123456", "J\nkunde@example.org\n");
+			Assert.Contains("Ihre eMail", output);
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\DrabeDex\VokabelTrainer2");
+			Assert.NotNull(key);
+			Assert.NotEqual(string.Empty, key.GetValue("CostumerNo").ToString());
+		}
+
+		private static string Run(string bin, string args, string input)
+		{
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "BRALANEX.exe") + "\" " + args);
+			psi.UseShellExecute = false;
+			psi.RedirectStandardInput = true;
+			psi.RedirectStandardOutput = true;
+			psi.RedirectStandardError = true;
+			psi.StandardOutputEncoding = Encoding.UTF8;
+			Process p = Process.Start(psi);
+			p.StandardInput.Write(input);
+			p.StandardInput.Close();
+			string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+			p.WaitForExit();
+			return output;
 		}
 	}
 }

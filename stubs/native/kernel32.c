@@ -20,7 +20,8 @@ int GetVolumeInformation(const char *rootPath, void *volumeName, int volumeNameS
 		strncpy(path, rootPath, sizeof(path) - 1);
 	}
 	if (path[0] != '/') strcpy(path, "/");
-	if (statvfs(path, &st) != 0) return 0;
+	/* a path such as "/wo" (the first three characters of "/work/...") stands for "/" */
+	if (statvfs(path, &st) != 0 && statvfs("/", &st) != 0) return 0;
 	*volumeSerialNumber = (int)st.f_fsid;
 	*maxComponentLength = (int)st.f_namemax;
 	*fileSystemFlags = 0;
