@@ -164,7 +164,7 @@ namespace VokabelTrainer.Tests
 			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
 			Assert.Contains("ltiger Aufruf!", Run(bin, "", ""));
 
-			string output = Run(bin, "123456", "J\nkunde@example.org\n");
+			string output = Run(bin, "1234567890", "J\nkunde@example.org\n");
 			Assert.Contains("Ihre eMail", output);
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\DrabeDex\VokabelTrainer2");
 			Assert.NotNull(key);
