@@ -11,7 +11,7 @@ namespace DALSAVAN
 	using System.Threading;
 	using System.Runtime.CompilerServices;
 	using Microsoft.Win32;
-	using SRSTools;
+	using NORRELIXTools;
 	using LorsaLio;
 	using DALSAVAN;
 	using DALSAVAN.Data;
@@ -65,7 +65,7 @@ namespace DALSAVAN
 				{
 					d_info.Create();
 				}
-				info.Create();
+				info.Create().Close();
 			}
 
 			this.exceptionHandler.Path = this.LogfilePath;
@@ -81,9 +81,9 @@ namespace DALSAVAN
 					con.Open();
 					GetLanguage();
 					GetCheckUpdate();
-					pitchNote = new SRSPitchNote(ref this.MultiLanguage);
-					this.statistic = new SRSStatistic(ref this.con,myAppPath,ref this.MultiLanguage);
-					this.statistic.OnTraceHandler += new SRSStatistic.TraceHandler(this.statistic_OnTraceHandler);
+					pitchNote = new NORRELIXPitchNote(ref this.MultiLanguage);
+					this.statistic = new NORRELIXStatistic(ref this.con,myAppPath,ref this.MultiLanguage);
+					this.statistic.OnTraceHandler += new NORRELIXStatistic.TraceHandler(this.statistic_OnTraceHandler);
 					this.GetCommentChar();
 				}
 				catch(Exception ex)
@@ -854,7 +854,7 @@ namespace DALSAVAN
 			try
 			{
 				this.CleanUsersStatistic();
-				this.statistic.OnTraceHandler -=new SRSStatistic.TraceHandler(this.statistic_OnTraceHandler);
+				this.statistic.OnTraceHandler -=new NORRELIXStatistic.TraceHandler(this.statistic_OnTraceHandler);
 				this.statistic = null;
 				if(this.con.State != ConnectionState.Closed)
 				{
@@ -945,7 +945,7 @@ namespace DALSAVAN
 		{
 			OleDbDataReader reader = null;
 			string[,] users = null;
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return users;
 			try
 			{
@@ -1026,7 +1026,7 @@ namespace DALSAVAN
 		public bool LogCheckPassword(string UserOid,string Password)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool OK = false;
 			string strSql = @"SELECT COUNT(*) AS ANZ FROM TBL_USER WHERE USR_OID = ? AND USR_PASSWORD = ?";
@@ -1056,7 +1056,7 @@ namespace DALSAVAN
 		public bool LogNewUser(string UserName,string Password)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool New = false;
 			try
@@ -1084,7 +1084,7 @@ namespace DALSAVAN
 		public bool LogDeleteUser(string UserOid)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool New = false;
 			try
@@ -1117,7 +1117,7 @@ namespace DALSAVAN
 		public void ReadUsersVokabelsFormDatabase(int UserOid)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return;		
 			GoodAnswerCount = 0;
 			BadAnswerCount = 0;
@@ -1136,7 +1136,7 @@ namespace DALSAVAN
 		public void ChangeUserCategorieName(string oldName,string newName)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return;		
 			foreach(DataRow row in this.dtVokabels.Rows)
 			{
@@ -1153,11 +1153,11 @@ namespace DALSAVAN
 		public bool Print(string[] categories,int UserOid,bool OrderAnswer)
 		{
 			bool OK = false;
-			SRSMultiPagePrint mpp = new SRSMultiPagePrint();
-			mpp.OnTraceHandler  += new SRSMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
+			NORRELIXMultiPagePrint mpp = new NORRELIXMultiPagePrint();
+			mpp.OnTraceHandler  += new NORRELIXMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
 			mpp.Doc = this.Document(this.PrintingVokabels(categories,UserOid,OrderAnswer));
 			mpp.Print();
-			mpp.OnTraceHandler  += new SRSMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
+			mpp.OnTraceHandler  += new NORRELIXMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
 			return OK;
 		}//Print
 		/// <remarks>
@@ -1166,11 +1166,11 @@ namespace DALSAVAN
 		public bool PrintShow(string[] categories,int UserOid,bool OrderAnswer)
 		{
 			bool OK = false;
-			SRSMultiPagePrint mpp = new SRSMultiPagePrint();
-			mpp.OnTraceHandler  += new SRSMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
+			NORRELIXMultiPagePrint mpp = new NORRELIXMultiPagePrint();
+			mpp.OnTraceHandler  += new NORRELIXMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
 			mpp.Doc = this.Document(this.PrintingVokabels(categories,UserOid,OrderAnswer));
 			mpp.ShowPrint();
-			mpp.OnTraceHandler  -= new SRSMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
+			mpp.OnTraceHandler  -= new NORRELIXMultiPagePrint.TraceHandler(this.pagePrint_OnTraceHandler);
 			return OK;
 		}//PrintShow
 		/// <remarks>
@@ -1199,6 +1199,26 @@ namespace DALSAVAN
 			}
 			return true;
 		}//Import
+		/// <remarks>
+		/// Reads a .csv (;) or .txt (tab) file of Categorie, Question, Answer rows; each row gets a
+		/// fourth field: 0 for a Vokabel not yet in the Users Vokabels, 1 for one already there
+		/// </remarks>
+		public string[] ReadImportfile(int UserOid,string Filename)
+		{
+			string seperator = Filename.EndsWith(".txt") ? "\t" : ";";
+			string[] buffer = System.IO.File.ReadAllLines(Filename,System.Text.Encoding.Default);
+			int count = buffer.Length;
+			while(count > 0 && buffer[count - 1] == string.Empty)
+				count--;
+			System.Array.Resize(ref buffer,count);
+			string[] rows = new string[buffer.Length];
+			for(int i = 0; i < buffer.Length; i++)
+			{
+				string[] values = seperator == ";" ? this.ReturnsValuesCSV(ref buffer,i) : this.ReturnsValuesTXT(ref buffer,i);
+				rows[i] = buffer[i] + seperator + (values.Length > 2 && this.VokabelExistOnDB(values[1],values[2]) ? "1" : "0");
+			}
+			return rows;
+		}//ReadImportfile
 		private string[] ReturnsValuesCSV(ref string[] buffer,int i)
 		{
 			string[] splitValues = buffer[i].Split(';');
@@ -1222,7 +1242,7 @@ namespace DALSAVAN
 		/// <remarks>
 		/// Builds the Print Document with a Headline for every Categorie
 		/// </remarks>
-		private SRSDocument Document(string[,] Vokabels)
+		private NORRELIXDocument Document(string[,] Vokabels)
 		{
 			string categorie = string.Empty;
 			int countCategories = 0;
@@ -1234,14 +1254,14 @@ namespace DALSAVAN
 					categorie = Vokabels[i,0];
 				}
 			}
-			SRSDocument doc = new SRSDocument(Convert.ToString(Vokabels.Length / 3 + countCategories * 3));
+			NORRELIXDocument doc = new NORRELIXDocument(Convert.ToString(Vokabels.Length / 3 + countCategories * 3));
 			doc.HaederRow.Text = "Vokabel Trainer 2.0";
-			doc.HaederRow.Pos = enmPos.Center;
-			doc.HaederRow.Type = enmType.Header;
+			doc.HaederRow.Pos = enmPos.center;
+			doc.HaederRow.Type = enmType.header;
 			doc.HaederRow.Font = new Font("Arial",18f);
 			doc.FooterRow.Text = "gedruckt am: " + DateTime.Now;
-			doc.FooterRow.Pos = enmPos.Right;
-			doc.FooterRow.Type = enmType.Footer;
+			doc.FooterRow.Pos = enmPos.right;
+			doc.FooterRow.Type = enmType.footer;
 			doc.FooterRow.Font = new Font("Arial",8f);
 			categorie = string.Empty;
 			int row = 0;
@@ -1253,9 +1273,9 @@ namespace DALSAVAN
 					row++;
 					doc.TextRows[row] = this.EmptyRow();
 					doc.TextRows[row].Text = Vokabels[i,0];
-					doc.TextRows[row].Pos = enmPos.Center;
+					doc.TextRows[row].Pos = enmPos.center;
 					doc.TextRows[row].Font = new Font("Arial",12f,FontStyle.Bold);
-					doc.TextRows[row].Type = enmType.Text;
+					doc.TextRows[row].Type = enmType.textbody;
 					categorie = Vokabels[i,0];
 					row++;
 					doc.TextRows[row] = this.EmptyRow();
@@ -1270,14 +1290,14 @@ namespace DALSAVAN
 				doc.TextRows[row].ColumnPos = ">|^|";
 				doc.TextRows[row].ColumnSize = "45|10|45";
 				doc.TextRows[row].Font = new Font("Arial",10f);
-				doc.TextRows[row].Type = enmType.Text;
+				doc.TextRows[row].Type = enmType.textbody;
 				row++;
 			}
 			return doc;
 		}//Document
-		private SRSText EmptyRow()
+		private NORRELIXText EmptyRow()
 		{
-			SRSText text = new SRSText();
+			NORRELIXText text = new NORRELIXText();
 			text.Text = string.Empty;
 			text.Font = new Font("Arial",10f);
 			return text;
@@ -1386,8 +1406,8 @@ namespace DALSAVAN
 		private OleDbCommand cmd;
 		private OleDbDataAdapter da;
 		private OleDbDataAdapter daStat;
-		private SRSPitchNote pitchNote;
-		private SRSStatistic statistic;
+		private NORRELIXPitchNote pitchNote;
+		private NORRELIXStatistic statistic;
 		public System.Collections.Hashtable MultiLanguage = new System.Collections.Hashtable();
 		private System.Collections.Hashtable VokJetAnswerCount = new System.Collections.Hashtable();
 
@@ -1398,12 +1418,12 @@ namespace DALSAVAN
 			get{ return this._LogfilePath;}
 			set{ this._LogfilePath = value;}
 		}//LogfilePath
-		private SRSTools.ExceptionHandler exceptionHandler = new ExceptionHandler();
+		private NORRELIXTools.ExceptionHandler exceptionHandler = new ExceptionHandler();
 		public string Version{set{this.version = value;}}
 		public string InstallPath{set{this.installPath = value;}}
 		private string version = string.Empty;
 		private string installPath = string.Empty;
-		private SRSTools.Array array = new SRSTools.Array();
+		private NORRELIXTools.Array array = new NORRELIXTools.Array();
 		private DataTable dtVokabels = new DataTable("dtVokabels");
 		private DataTable dtStatistik = new DataTable("dtStatistik");
 		private int[] TrayCounts = new int[8];
@@ -1413,7 +1433,7 @@ namespace DALSAVAN
 			get{ return this.userID;}
 			set{ this.userID = value;}
 		}//UserID
-		private DALSAVAN.Vokabel.SRSVokabels vokabels = new DALSAVAN.Vokabel.SRSVokabels();
+		private DALSAVAN.Vokabel.NORRELIXVokabels vokabels = new DALSAVAN.Vokabel.NORRELIXVokabels();
 		private double GoodAnswerCount = 0;
 		private double BadAnswerCount = 0;
 		private double BackupGoodAnswerCount = 0;
@@ -1451,7 +1471,7 @@ namespace DALSAVAN
 		{
 			get
 			{
-				SRSTools.OperatingSystem os = new SRSTools.OperatingSystem();
+				NORRELIXTools.OperatingSystem os = new NORRELIXTools.OperatingSystem();
 				return os.Info();
 			}
 		}
@@ -1481,7 +1501,7 @@ namespace DALSAVAN
 		{
 			bool isOK = false;
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;		
 			bool IsMultiCategorie = false;
 			string[] cat  = categorie.Split('\\');
@@ -1526,10 +1546,10 @@ namespace DALSAVAN
 			}
 			if(drConfiremed.Length > 0)
 			{
-				this.vokabels = new SRSVokabels();
+				this.vokabels = new NORRELIXVokabels();
 				foreach(DataRow row in drConfiremed)
 				{
-					SRSVokabel vokabel = this.ReadVokabel(row);
+					NORRELIXVokabel vokabel = this.ReadVokabel(row);
 					if(vokabel.Tray == 1)
 					{
 						if(VokJetAnswerCount.ContainsKey(vokabel.ID) == false)
@@ -1667,7 +1687,7 @@ namespace DALSAVAN
 		public bool GiveBackQuestion()
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			if(vokabels.Count == 0)
 			{
@@ -1704,7 +1724,7 @@ namespace DALSAVAN
 		public bool GiveBackMultipleQuestion(bool turned)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 
 			if(GetVokabelsCountOfCategorie(vokabels[0].Categorie) <= 3)
@@ -1749,7 +1769,7 @@ namespace DALSAVAN
 					int n = 1;//Es gibt bereits einen eintrag daher zu 1
 					for(int i = 0; i < this.vokabels.Count; i++)
 					{
-						SRSVokabel vok = vokabels[rd.Next(vokabels.Count)] ;
+						NORRELIXVokabel vok = vokabels[rd.Next(vokabels.Count)] ;
 
 						if(turned == false)
 						{
@@ -1832,7 +1852,7 @@ namespace DALSAVAN
 		public bool CheckAnswer(string oid, string answer)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			return this.CheckAnswer(oid,answer,false);
 		}//CheckAnswer
@@ -1842,10 +1862,10 @@ namespace DALSAVAN
 		public bool CheckAnswer(string oid, string answer,bool turned)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;		
 			bool answered = false;
-			SRSVokabel vokabel = this.vokabels.GetBySRSVokabelID(Convert.ToInt32(oid));
+			NORRELIXVokabel vokabel = this.vokabels.GetByNORRELIXVokabelID(Convert.ToInt32(oid));
 			if(vokabel == null)
 				return answered;
 			EATrays args = new EATrays();
@@ -1953,10 +1973,10 @@ namespace DALSAVAN
 		public bool WriteAllVokabels()
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool x = false;
-			foreach(SRSVokabel vokabel in this.vokabels)
+			foreach(NORRELIXVokabel vokabel in this.vokabels)
 			{
 				DataRow row = this.SetRowValues(vokabel);
 				if(vokabel.Removed == true)
@@ -1969,7 +1989,7 @@ namespace DALSAVAN
 		/// <remarks>
 		/// Write a Vokabel to the Database
 		/// </remarks>
-		private DataRow SetRowValues(SRSVokabel vokabel)
+		private DataRow SetRowValues(NORRELIXVokabel vokabel)
 		{ 
 			bool add = false;
 			DataRow row = null;
@@ -2029,7 +2049,7 @@ namespace DALSAVAN
 		public bool ReadAllVokabelsFromCategorie(string categorie)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;		
 			bool isOK = false;			
 			if(this.vokabels != null)
@@ -2045,10 +2065,10 @@ namespace DALSAVAN
 			}
 			if(rows.Length > 0)
 			{
-				this.vokabels = new SRSVokabels();
+				this.vokabels = new NORRELIXVokabels();
 				foreach(DataRow row in rows)
 				{
-					SRSVokabel vokabel = this.ReadVokabel(row) ;
+					NORRELIXVokabel vokabel = this.ReadVokabel(row) ;
 					this.args.AddCountTray(vokabel.Tray);
 					vokabels.Add(vokabel);
 					//Zum lauf bereit
@@ -2070,9 +2090,9 @@ namespace DALSAVAN
 		/// <remarks>
 		/// Read a SRSVokabel from a DataRow
 		/// </remarks>
-		private SRSVokabel ReadVokabel(DataRow row)
+		private NORRELIXVokabel ReadVokabel(DataRow row)
 		{
-			SRSVokabel vokabel = new SRSVokabel();
+			NORRELIXVokabel vokabel = new NORRELIXVokabel();
 			if(row["VOK_OID"] != DBNull.Value)
 			{
 				vokabel.ID = (int) row["VOK_OID"];
@@ -2095,12 +2115,12 @@ namespace DALSAVAN
 		public bool EditVokabel(string oid, string question, string answer)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool isOk = false;
 			try
 			{
-				SRSVokabel vokabel = this.vokabels.GetBySRSVokabelID(Convert.ToInt32(oid));
+				NORRELIXVokabel vokabel = this.vokabels.GetByNORRELIXVokabelID(Convert.ToInt32(oid));
 				if(vokabel.Tray > 1)
 				{
 					if(this.soundStatus == enmSoundStatus.NegativeError
@@ -2133,7 +2153,7 @@ namespace DALSAVAN
 		public bool NewVokabel(string question,string answer,string categorie, bool noCheck)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool isOk = false;
 			try
@@ -2143,7 +2163,7 @@ namespace DALSAVAN
 					row = this.CheckVokabelOnDB(row,question,answer);
 				if(row.Length == 0)
 				{
-					SRSVokabel vokabel = new SRSVokabel();
+					NORRELIXVokabel vokabel = new NORRELIXVokabel();
 					vokabel.Question = question;
 					vokabel.Answer = answer;
 					vokabel.Categorie = categorie;
@@ -2208,7 +2228,7 @@ namespace DALSAVAN
 		public bool NewVokabel(string question,string answer,string categorie)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			return this.NewVokabel(question,answer,categorie,false);
 		}//NewVokabel
@@ -2218,7 +2238,7 @@ namespace DALSAVAN
 		public bool CategorieRemove(string categorie,int userOid)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool empty = false;
 			try
@@ -2226,11 +2246,11 @@ namespace DALSAVAN
 				DataRow[] rows = this.dtVokabels.Select("VOK_CATEGORIE = '" + categorie.Replace("'","''") + "' AND VOK_USR_OID = " + UserID);
 				foreach(DataRow row in rows)
 				{
-					SRSVokabel vokabel = vokabels.GetBySRSVokabelID((int)row["VOK_OID"]);
+					NORRELIXVokabel vokabel = vokabels.GetByNORRELIXVokabelID((int)row["VOK_OID"]);
 					if(vokabel == null)
 					{
 						ReadAllVokabelsFromCategorie(categorie);
-						vokabel = vokabels.GetBySRSVokabelID((int)row["VOK_OID"]);
+						vokabel = vokabels.GetByNORRELIXVokabelID((int)row["VOK_OID"]);
 					}
 					vokabels.Remove(vokabel);
 					row.Delete();
@@ -2251,12 +2271,12 @@ namespace DALSAVAN
 		public bool RemoveVokabel(string oid)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 			bool isOk = false;
 			try
 			{
-				SRSVokabel vokabel = vokabels.GetBySRSVokabelID(Convert.ToInt32(oid));
+				NORRELIXVokabel vokabel = vokabels.GetByNORRELIXVokabelID(Convert.ToInt32(oid));
 				vokabel.Removed = true;
 				DataRow[] rows = this.dtVokabels.Select("VOK_OID = " + oid.ToString());
 				rows[0].Delete();
@@ -2273,10 +2293,10 @@ namespace DALSAVAN
 		/// <remarks>
 		/// first check, if the Vokabels will be trained, retruns true if it will
 		/// </remarks>
-		private bool CheckWillTrained(SRSVokabel vokabel)
+		private bool CheckWillTrained(NORRELIXVokabel vokabel)
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;			
 			bool willTrained = false;
 			TimeSpan diff = DateTime.Now.Subtract(vokabel.LastEdit);
@@ -2310,7 +2330,7 @@ namespace DALSAVAN
 		public bool ClearVokabels()
 		{
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return false;		
 			this.vokabels.RemoveAll();
 			for(int i = 0; i <= 8; i++)
@@ -2452,7 +2472,7 @@ namespace DALSAVAN
 			if(info.Exists && info.Length > 2000000)//About 2 MB can delete the File
 			{
 				info.Delete();
-				info.Create();
+				info.Create().Close();
 			}
 		}//CheckCleanLog
 		/// <remarks>
@@ -2619,7 +2639,7 @@ namespace DALSAVAN
 		{
 			string[] cat = null;
 			//Check the version
-			if(this.progstatus == enmProgstatus.Lock)
+			if(this.progstatus == enmProgstatus.unknow)
 				return cat;			
 			System.Collections.ArrayList grp = new ArrayList();
 			if(this.changeToInputEdit == false)

@@ -23,12 +23,14 @@ namespace PrilaTro {
             vt2Reminder = new frmVT2Reminder(autoMode);
             vt2Reminder.Closing += new CancelEventHandler(vt2Reminder_Closing);
             // Runs the message loop without a main form, so the process ends only through
-            // Application.Exit when the reminder closes.
+            // Application.ExitThread when the reminder closes.
             Application.Run();
+            // Removes the tray icon while the display is still open; Mono's finalizer fails later.
+            vt2Reminder.Dispose();
         }
 
         protected static void vt2Reminder_Closing(object sender, CancelEventArgs e) {
-            Application.Exit();
+            Application.ExitThread();
         }
     }
 }

@@ -5,8 +5,8 @@ using System.Data.OleDb;
 using System.Security.Principal;
 using System.Windows.Forms;
 using System.Timers;
-using SRSTools;
-using SRSTools.ShellLink;
+using NORRELIXTools;
+using NORRELIXTools.ShellLink;
 using Microsoft.Win32;
 using PrilaTro.Data;
 
@@ -154,8 +154,8 @@ namespace PrilaTro
 
         if (message != string.Empty)
         {
-          SRSTools.SelfMsgBox sbox;
-          sbox = new SelfMsgBox(message, "Vokabel Trainer 2.0 Reminder", Buttons.OK, Icons.Information_3);
+          NORRELIXTools.SelfMsgBox sbox;
+          sbox = new SelfMsgBox(message, "Vokabel Trainer 2.0 Reminder", Buttons.OK, Icons.Information);
           sbox.ShowDialog();
         }
       }

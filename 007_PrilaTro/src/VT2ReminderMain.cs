@@ -7,8 +7,8 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Timers;
 using System.Threading;
-using SRSTools;
-using SRSTools.ShellLink;
+using NORRELIXTools;
+using NORRELIXTools.ShellLink;
 using Microsoft.Win32;
 
 namespace PrilaTro
@@ -188,7 +188,7 @@ namespace PrilaTro
 			string GetPath = sup.GetFolder;
       string GetPathLink = GetPath + "\\PrilaTro.lnk";
 
-			SRSTools.ShellLink.ShellShortcut shell = new ShellShortcut(GetPathLink);
+			NORRELIXTools.ShellLink.ShellShortcut shell = new ShellShortcut(GetPathLink);
 			shell.Remove();
 
 			ConnectToDB(false);
@@ -234,7 +234,7 @@ namespace PrilaTro
       // arguments too.
       string Arguments = System.IO.Path.Combine(appPath, "PrilaTro.exe " + Parameters);
 
-      SRSTools.ShellLink.ShellShortcut shell = new ShellShortcut(GetPathLink);
+      NORRELIXTools.ShellLink.ShellShortcut shell = new ShellShortcut(GetPathLink);
 			shell.Description="Vokabel Trainer 2 Erinnerungstool.";
 			shell.WorkingDirectory=appPath;
 			shell.Path=ExePath;

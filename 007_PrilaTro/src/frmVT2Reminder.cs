@@ -3,7 +3,7 @@ namespace PrilaTro
     using System;
     using System.ComponentModel;
     using System.Collections;
-    using SRSTools;
+    using NORRELIXTools;
     using System.Drawing;
     using System.Windows.Forms;
     using System.Diagnostics;
@@ -124,6 +124,8 @@ namespace PrilaTro
             
 			
 				this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
+				// Mono's NotifyIcon(IContainer) does not add itself to the container as .NET's does.
+				this.components.Add(this.notifyIcon);
 				this.notifyIcon.Icon = new System.Drawing.Icon(Application.StartupPath + @"\VT2R.ico");
 				this.notifyIcon.DoubleClick += new System.EventHandler(this.OnNotifyIcon_DoubleClick);
 			
@@ -267,7 +269,7 @@ namespace PrilaTro
             // Runs for every choice, and also when no option is checked.
             app.SetLastActionValue();
 
-            SelfMsgBox messageBox = new SelfMsgBox(this.Multilanguage["378"].ToString(), this.Multilanguage["280"].ToString(), Buttons.Buttons_OK, Icons.Icons_Info, this.Multilanguage["275"].ToString(), this.Multilanguage["274"].ToString(), this.Multilanguage["273"].ToString(), this.Multilanguage["276"].ToString());
+            SelfMsgBox messageBox = new SelfMsgBox(this.Multilanguage["378"].ToString(), this.Multilanguage["280"].ToString(), Buttons.OK, Icons.Information, this.Multilanguage["275"].ToString(), this.Multilanguage["274"].ToString(), this.Multilanguage["273"].ToString(), this.Multilanguage["276"].ToString());
             messageBox.ShowDialog();
         }
 

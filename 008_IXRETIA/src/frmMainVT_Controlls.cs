@@ -56,7 +56,7 @@ namespace IXRETIA
 		private void OnNewCategorieName(string s)
 		{
 			txtEditCategorie.Text = s;
-			txtInputAnswer.Focus();
+			txtEditQuestion.Focus();
 		}
 
 		private void txtEditQuestion_Leave(object sender, System.EventArgs e)
@@ -77,6 +77,55 @@ namespace IXRETIA
 					txtEditQuestion.Focus();
 				}
 			}
+		}
+
+		private void txtInputAnswer_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			// Enter checks the answer; the next Enter asks the next question.
+			if (e.KeyChar == '\r')
+			{
+				e.Handled = true;
+				if (nextAction == enmNextAction.CheckAnswer)
+				{
+					CheckTheAnswer(txtInputAnswer.Text);
+					return;
+				}
+				NextQuestion();
+			}
+		}
+
+		private void txtEditQuestion_TextChanged(object sender, System.EventArgs e)
+		{
+			SortTheList();
+		}
+
+		/// <summary>
+		/// A question still open is asked again the new way round.
+		/// </summary>
+		private void TurnedQuestionAnswer_CheckedChanged(object sender, System.EventArgs e)
+		{
+			turned = TurnedQuestionAnswer.Checked;
+			if (nextAction == enmNextAction.CheckAnswer && VOK_OID != 0)
+				NextQuestion();
+		}
+
+		private void TurnedQuestionAnswer_Multi_CheckedChanged(object sender, System.EventArgs e)
+		{
+			turned = TurnedQuestionAnswer_Multi.Checked;
+			if (nextAction == enmNextAction.CheckAnswer && VOK_OID != 0)
+				NextQuestion();
+		}
+
+		private void Answer_CheckedChanged(object sender, System.EventArgs e)
+		{
+			RadioButton answer = (RadioButton)sender;
+			if (answer.Checked == false)
+			{
+				return;
+			}
+			// The suggestion shows the whole text; like a typed answer, only the part before the
+			// comment char is compared.
+			CheckTheAnswer(answer.Text.Split(app.GetCommentChar())[0].Trim());
 		}
 		#endregion Text
 
@@ -153,6 +202,159 @@ namespace IXRETIA
 			FillListCategorie();
 			startExercise();
 		}
+
+		private void mnuFileImport_Click(object sender, System.EventArgs e)
+		{
+			AppClasses.frmDataImport frm = new AppClasses.frmDataImport(ref app, this.UserOID);
+			frm.ShowDialog();
+			app.CheckCategoriesInTable();
+			FillListCategorie();
+		}
+
+		private void mnuFileExport_Click(object sender, System.EventArgs e)
+		{
+			string categorie = CheckedCategories();
+			if (categorie == string.Empty)
+			{
+				ShowNoCategorieChecked();
+				return;
+			}
+			SaveFileDialog dlg = new SaveFileDialog();
+			dlg.Filter = "CSV (*.csv)|*.csv";
+			if (dlg.ShowDialog() == DialogResult.OK)
+			{
+				try
+				{
+					app.Export(categorie.Split('\\'), this.UserOID, dlg.FileName);
+				}
+				catch (Exception ex)
+				{
+					ErroHandler(ex);
+				}
+			}
+		}
+
+		private void mnuFilePrint_Click(object sender, System.EventArgs e)
+		{
+			string categorie = CheckedCategories();
+			if (categorie == string.Empty)
+			{
+				ShowNoCategorieChecked();
+				return;
+			}
+			SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["46"].ToString(), app.MultiLanguage["162"].ToString(), Buttons.YesNo, Icons.Question, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+			bool orderAnswer = msgbox.ShowDialog() == DialogResult.Yes;
+			msgbox = new SelfMsgBox(app.MultiLanguage["53"].ToString(), app.MultiLanguage["162"].ToString(), Buttons.YesNo, Icons.Question, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+			if (msgbox.ShowDialog() == DialogResult.Yes)
+			{
+				app.PrintShow(categorie.Split('\\'), this.UserOID, orderAnswer);
+				return;
+			}
+			app.Print(categorie.Split('\\'), this.UserOID, orderAnswer);
+		}
+
+		private void mnuFileExit_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		private void mnuDataTransfer_Click(object sender, System.EventArgs e)
+		{
+			AppClasses.frmDatatransfer frm = new AppClasses.frmDatatransfer(ref app);
+			frm.ShowDialog();
+			app.ReadUsersVokabelsFormDatabase(this.UserOID);
+			app.CheckCategoriesInTable();
+			FillListCategorie();
+		}
+
+		private void mnuCategorieNameChange_Click(object sender, System.EventArgs e)
+		{
+			if (livCategories.CheckedItems.Count == 0)
+			{
+				ShowNoCategorieChecked();
+				return;
+			}
+			string oldName = livCategories.CheckedItems[0].Text;
+			Inputbox ibox = new Inputbox(app.MultiLanguage["154"].ToString(), oldName);
+			if (ibox.ShowDialog() == DialogResult.OK && ibox.Input.Trim() != string.Empty)
+			{
+				app.ChangeUserCategorieName(oldName, ibox.Input.Trim());
+				app.CheckCategoriesInTable();
+				FillListCategorie();
+			}
+		}
+
+		private void mnuReminder_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "PrilaTro.exe"));
+			}
+			catch (Exception ex)
+			{
+				ErroHandler(ex);
+			}
+		}
+
+		private void mnuAutomaticalNextQuestion_Click(object sender, System.EventArgs e)
+		{
+			autoNextQuestion = !autoNextQuestion;
+			mnuAutomaticalNextQuestion.Checked = autoNextQuestion;
+			app.SetAutoNextQuestion(autoNextQuestion);
+		}
+
+		private void mnuShowDisplayKeybord_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				DisplayKeyboard = System.Diagnostics.Process.Start("osk.exe");
+				DisplayKeyboardProcessName = DisplayKeyboard.ProcessName;
+				DisplayKeyboardProcessId = DisplayKeyboard.Id;
+			}
+			catch (Exception ex)
+			{
+				ErroHandler(ex);
+			}
+		}
+
+		private void mnuKeyboardlayoutChanged_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				// 1 = HKL_NEXT, the next installed layout; 0 comes back when the call fails.
+				if (Win32.ActivateKeyboardLayout(1, 0) == 0)
+				{
+					ErroHandler(new Exception("ActivateKeyboardLayout failed"));
+				}
+			}
+			catch (Exception ex)
+			{
+				ErroHandler(ex);
+			}
+		}
+
+		private void mnuHelpCall_Click(object sender, System.EventArgs e)
+		{
+			ShowHelpFile();
+		}
+
+		private void ShowHelpFile()
+		{
+			try
+			{
+				new AppClasses.MyHelp(Application.StartupPath + "\\" + myhelp.HelpNamespace);
+			}
+			catch (Exception ex)
+			{
+				ErroHandler(ex);
+			}
+		}
+
+		private void mnuAbout_Click(object sender, System.EventArgs e)
+		{
+			SelfMsgBox msgbox = new SelfMsgBox(Application.ProductName + " " + versionNo.Version(Application.ProductVersion), app.MultiLanguage["153"].ToString(), Buttons.OK, Icons.Information, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+			msgbox.ShowDialog();
+		}
 		#endregion Menu
 
 		#region [Buttons]
@@ -195,6 +397,190 @@ namespace IXRETIA
 			}
 			SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["443"].ToString(), app.MultiLanguage["280"].ToString(), Buttons.OK, Icons.Information, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
 			msgbox.ShowDialog();
+		}
+
+		private void btnVokabelnUeben_Click(object sender, System.EventArgs e)
+		{
+			ResetButtons();
+			setBtnVokabelnUeben();
+			FillListCategorie();
+			SetResetApp();
+		}
+
+		private void btnVokabelnMultiple_Click(object sender, System.EventArgs e)
+		{
+			ResetButtons();
+			btnVokabelnMultiple.Enabled = false;
+			panVokabelInput.Visible = false;
+			panVokabelnTrained.Visible = true;
+			grbTrained.Visible = false;
+			grbMultiple.Visible = true;
+			Multiple = true;
+			app.IsMultiple = true;
+			FillListCategorie();
+			SetResetApp();
+		}
+
+		private void btnInputVokabeln_Click(object sender, System.EventArgs e)
+		{
+			ResetButtons();
+			btnInputVokabeln.Enabled = false;
+			panVokabelnTrained.Visible = false;
+			panVokabelInput.Visible = true;
+			Multiple = false;
+			app.IsMultiple = false;
+			SetResetApp();
+			FillListCategorie();
+			livVokabels.Items.Clear();
+			btnEditVokabelChancel_Click(sender, e);
+		}
+
+		private void btnLoadCategorie_Click(object sender, System.EventArgs e)
+		{
+			string categorie = CheckedCategories();
+			if (categorie == string.Empty)
+			{
+				ShowNoCategorieChecked();
+				return;
+			}
+			if (panVokabelInput.Visible)
+			{
+				// Input: the words of the first checked category into the list.
+				ShowVokabelsOfCategorie(livCategories.CheckedItems[0].Text);
+				return;
+			}
+			app.ChosenCategorie = categorie;
+			startExercise();
+		}
+
+		private void btnDelCategorie_Click(object sender, System.EventArgs e)
+		{
+			if (livCategories.CheckedItems.Count == 0)
+			{
+				ShowNoCategorieChecked();
+				return;
+			}
+			ArrayList categories = new ArrayList();
+			foreach (ListViewItem item in livCategories.CheckedItems)
+			{
+				if (item.Text != "Alle" && item.Text.EndsWith(" {gp}") == false)
+					categories.Add(item.Text);
+			}
+			foreach (string categorie in categories)
+			{
+				if (SoundError)
+					Beeep.WindowsBeep(Beeep.BeepType.Question);
+				SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["45"].ToString().Replace("{0}", categorie), app.MultiLanguage["281"].ToString(), Buttons.YesNo, Icons.Warning, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+				if (msgbox.ShowDialog() == DialogResult.Yes)
+				{
+					app.CategorieRemove(categorie, this.UserOID);
+				}
+			}
+			SetResetApp();
+			FillListCategorie();
+			livVokabels.Items.Clear();
+		}
+
+		private void ShowNoCategorieChecked()
+		{
+			if (SoundError)
+				Beeep.WindowsBeep(Beeep.BeepType.Information);
+			SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["57"].ToString(), app.MultiLanguage["277"].ToString(), Buttons.OK, Icons.Information, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+			msgbox.ShowDialog();
+		}
+
+		private void btnNext_Click(object sender, System.EventArgs e)
+		{
+			NextQuestion();
+		}
+
+		private void btnChancelTrained1_Click(object sender, System.EventArgs e)
+		{
+			SetResetApp();
+		}
+
+		private void btnChancelTrained2_Click(object sender, System.EventArgs e)
+		{
+			SetResetApp();
+		}
+
+		private void btnResetTray7_Click(object sender, System.EventArgs e)
+		{
+			app.ResetTray7(app.ChosenCategorie, this.UserOID);
+			startExercise();
+		}
+
+		private void btnNewCategorie_Click(object sender, System.EventArgs e)
+		{
+			Inputbox ibox = new Inputbox(app.MultiLanguage["410"].ToString(), app.MultiLanguage["447"].ToString());
+			if (ibox.ShowDialog() == DialogResult.OK && ibox.Input.Trim() != string.Empty)
+			{
+				livVokabels.Items.Clear();
+				OnNewCategorieName(ibox.Input.Trim());
+			}
+		}
+
+		private void btnEditVokabelInsert_Click(object sender, System.EventArgs e)
+		{
+			string categorie = txtEditCategorie.Text.Trim();
+			if (txtEditQuestion.Text.Trim() == string.Empty || txtEditAnswer.Text.Trim() == string.Empty)
+			{
+				return;
+			}
+			if (lblEditVokOID.Text == string.Empty)
+			{
+				app.NewVokabel(txtEditQuestion.Text.Trim(), txtEditAnswer.Text.Trim(), categorie);
+			}
+			else
+			{
+				app.EditVokabel(lblEditVokOID.Text, txtEditQuestion.Text.Trim(), txtEditAnswer.Text.Trim());
+			}
+			FillListCategorie();
+			ShowVokabelsOfCategorie(categorie);
+			btnEditVokabelChancel_Click(sender, e);
+		}
+
+		private void btnEditVokabelDelete_Click(object sender, System.EventArgs e)
+		{
+			if (lblEditVokOID.Text == string.Empty)
+			{
+				return;
+			}
+			string categorie = txtEditCategorie.Text.Trim();
+			app.RemoveVokabel(lblEditVokOID.Text);
+			FillListCategorie();
+			ShowVokabelsOfCategorie(categorie);
+			btnEditVokabelChancel_Click(sender, e);
+		}
+
+		private void btnEditVokabelChancel_Click(object sender, System.EventArgs e)
+		{
+			lblEditVokOID.Text = string.Empty;
+			txtEditQuestion.Text = string.Empty;
+			txtEditAnswer.Text = string.Empty;
+			txtEditQuestion.Focus();
+		}
+
+		private void btnExit_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		private void btnHelp_Click(object sender, System.EventArgs e)
+		{
+			ShowHelpFile();
+		}
+
+		private void btnCodeInput_Click(object sender, System.EventArgs e)
+		{
+			AppClasses.frmInputCode frm = new AppClasses.frmInputCode(ref app);
+			frm.ShowDialog();
+		}
+
+		private void btnRegistrie_Click(object sender, System.EventArgs e)
+		{
+			AppClasses.frmRegistrion frm = new AppClasses.frmRegistrion(app.ReadCostumerNo(), ref app);
+			frm.ShowDialog();
 		}
 		#endregion Buttons
 
@@ -352,27 +738,27 @@ namespace IXRETIA
 		{
 			switch (value)
 			{
-				case enmSoundStatus.None:
+				case enmSoundStatus.NoSound:
 					SetSoundAllOff();
 					return;
-				case enmSoundStatus.Positive:
+				case enmSoundStatus.OnlyPositive:
 					SetSoundAllOff();
 					SetSoundPositive(true);
 					return;
-				case enmSoundStatus.Negative:
+				case enmSoundStatus.OnlyNegative:
 					SetSoundAllOff();
 					SetSoundNegative(true);
 					return;
-				case enmSoundStatus.PositiveNegative:
+				case enmSoundStatus.PositveNegative:
 					SetSoundAllOff();
 					SetSoundPositive(true);
 					SetSoundNegative(true);
 					return;
-				case enmSoundStatus.Error:
+				case enmSoundStatus.OnlyError:
 					SetSoundAllOff();
 					SetSoundError(true);
 					return;
-				case enmSoundStatus.PositiveError:
+				case enmSoundStatus.PostiveError:
 					SetSoundAllOff();
 					SetSoundPositive(true);
 					SetSoundError(true);
@@ -382,7 +768,7 @@ namespace IXRETIA
 					SetSoundNegative(true);
 					SetSoundError(true);
 					return;
-				case enmSoundStatus.All:
+				case enmSoundStatus.AllSound:
 					SetSoundAllOff();
 					SetSoundAllOn();
 					return;
@@ -450,15 +836,73 @@ namespace IXRETIA
 				toolTippVT.SetToolTip(livCategories, selected[0].Text);
 			}
 		}
+
+		private void ShowVokabelsOfCategorie(string categorie)
+		{
+			livVokabels.Items.Clear();
+			app.ReadAllVokabelsFromCategorie(categorie);
+			if (categorie != "Alle")
+			{
+				txtEditCategorie.Text = categorie;
+			}
+		}
+
+		private void livVokabels_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (livVokabels.SelectedItems.Count == 0)
+			{
+				return;
+			}
+			ListViewItem item = livVokabels.SelectedItems[0];
+			lblEditVokOID.Text = item.SubItems[0].Text;
+			txtEditQuestion.Text = item.SubItems[2].Text;
+			txtEditAnswer.Text = item.SubItems[3].Text;
+			txtEditCategorie.Text = item.SubItems[5].Text;
+		}
+
+		/// <summary>
+		/// A click on a column sorts by it, a second click on the same column the other way round;
+		/// the arrow behind the title shows the direction.
+		/// </summary>
+		private void livVokabels_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+		{
+			SortOrder order = SortOrder.Ascending;
+			if (e.Column == sortColumn && livVokabels.Columns[e.Column].Text.EndsWith(arrowUp))
+			{
+				order = SortOrder.Descending;
+			}
+			sortColumn = e.Column;
+			for (int i = 0; i < livVokabels.Columns.Count; i++)
+			{
+				livVokabels.Columns[i].Text = columnValue[i];
+			}
+			livVokabels.Columns[e.Column].Text = columnValue[e.Column] + (order == SortOrder.Ascending ? arrowUp : arrowDown);
+			livVokabels.ListViewItemSorter = new Sorter(order, e.Column);
+			livVokabels.Sort();
+		}
 		#endregion [livVokabel]
 	}
 
 	internal class CShowSplash
 	{
+		/// <summary>
+		/// Set once the splash is drawn: libgdiplus (pango) draws text on one thread at a time.
+		/// </summary>
+		internal System.Threading.ManualResetEvent Painted = new System.Threading.ManualResetEvent(false);
+
 		internal void Show()
 		{
 			AppClasses.frmSplash splash = new AppClasses.frmSplash();
+			splash.Shown += new EventHandler(OnSplashShown);
 			splash.ShowDialog();
+			Painted.Set();
+		}
+
+		private void OnSplashShown(object sender, EventArgs e)
+		{
+			((Form)sender).Refresh();
+			Application.DoEvents();
+			Painted.Set();
 		}
 
 		public CShowSplash()

@@ -11,7 +11,7 @@ namespace DALSAVAN.Appcode {
 		/// A private reference to the DALSAVANApp
 		/// object
 		/// </summary>
-		private DALSAVAN.Appcode.DALSAVANApp app;
+		private DALSAVAN.DALSAVANApp app;
 
 		/// <summary>
 		/// Hashtable Inhalt

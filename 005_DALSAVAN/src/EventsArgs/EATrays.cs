@@ -47,5 +47,15 @@ namespace DALSAVAN.EventsArgs
         {
             return countTrays[index];
         }
+
+        public void AddCountTray(int index)
+        {
+            countTrays[index]++;
+        }
+
+        public void SubCountTray(int index)
+        {
+            countTrays[index]--;
+        }
 	}
 }

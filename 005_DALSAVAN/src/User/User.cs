@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using DALSAVAN.GUI;
 using DALSAVAN.EventsArgs;
 namespace DALSAVAN.User
 {

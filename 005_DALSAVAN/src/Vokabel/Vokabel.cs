@@ -1,5 +1,4 @@
 using System;
-using DALSAVAN.GUI;
 using DALSAVAN.EventsArgs;
 namespace DALSAVAN.Vokabel
 {

@@ -6,7 +6,7 @@ namespace PrilaTro.Data {
 
 		internal Database(string myAppPath) {
 			// Expects the database file as Data\dbVT.dat under the given application path.
-			conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + myAppPath + "\\Data\\dbVT.dat;Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER;";
+			conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + myAppPath + "\\Data\\dbVT.dat;Jet OLEDB:Database Password=DATABASE_PASSWORD_PLACEHOLDER;";
 		}
 
 		/// <summary>
@@ -14,7 +14,7 @@ namespace PrilaTro.Data {
 		/// whole.
 		/// </summary>
 		internal string GetConstring(string MDBPath) {
-			return @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + MDBPath + ";Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER;";
+			return @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + MDBPath + ";Jet OLEDB:Database Password=DATABASE_PASSWORD_PLACEHOLDER;";
 		}
 
 		internal string ConString {

@@ -263,8 +263,8 @@ namespace IXRETIA.AppClasses
 			{
 				app.Import(sa, userOid);
                 // The beep sounds only for these four sound settings.
-                if (app.SoundStatus == enmSoundStatus.Click || app.SoundStatus == enmSoundStatus.Beep || 
-                    app.SoundStatus == enmSoundStatus.Sound_2 || app.SoundStatus == enmSoundStatus.Sound_3)
+                if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || 
+                    app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                     NORRELIXTools.Beeep.WindowsBeep(Beeep.BeepType.Question);
 			
                 NORRELIXTools.SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["85"].ToString(),
@@ -373,8 +373,8 @@ namespace IXRETIA.AppClasses
 		/// </summary>
 		private void livImportData_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-            if (app.SoundStatus == enmSoundStatus.Click || app.SoundStatus == enmSoundStatus.Beep || 
-                app.SoundStatus == enmSoundStatus.Sound_2 || app.SoundStatus == enmSoundStatus.Sound_3)
+            if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || 
+                app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                 NORRELIXTools.Beeep.WindowsBeep(Beeep.BeepType.Information);
 			NORRELIXTools.SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["90"].ToString(),
                 app.MultiLanguage["277"].ToString(),
@@ -386,8 +386,8 @@ namespace IXRETIA.AppClasses
 
 		private void btnReadImport_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-            if (app.SoundStatus == enmSoundStatus.Click || app.SoundStatus == enmSoundStatus.Beep ||
-                app.SoundStatus == enmSoundStatus.Sound_2 || app.SoundStatus == enmSoundStatus.Sound_3)
+            if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError ||
+                app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                 NORRELIXTools.Beeep.WindowsBeep(Beeep.BeepType.Information);
 			NORRELIXTools.SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["89"].ToString(),
                 app.MultiLanguage["277"].ToString(),
@@ -399,8 +399,8 @@ namespace IXRETIA.AppClasses
 
 		private void btnDataImport_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-            if (app.SoundStatus == enmSoundStatus.Click || app.SoundStatus == enmSoundStatus.Beep ||
-                app.SoundStatus == enmSoundStatus.Sound_2 || app.SoundStatus == enmSoundStatus.Sound_3)
+            if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError ||
+                app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                 NORRELIXTools.Beeep.WindowsBeep(Beeep.BeepType.Information);
 			NORRELIXTools.SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["91"].ToString(),
                 app.MultiLanguage["277"].ToString(),
@@ -412,8 +412,8 @@ namespace IXRETIA.AppClasses
 
 		private void chkAllSelected_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-            if (app.SoundStatus == enmSoundStatus.Click || app.SoundStatus == enmSoundStatus.Beep ||
-                app.SoundStatus == enmSoundStatus.Sound_2 || app.SoundStatus == enmSoundStatus.Sound_3)
+            if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError ||
+                app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                 NORRELIXTools.Beeep.WindowsBeep(Beeep.BeepType.Information);
 			NORRELIXTools.SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["92"].ToString(),
                 app.MultiLanguage["277"].ToString(),

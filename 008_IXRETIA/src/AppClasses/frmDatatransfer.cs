@@ -201,7 +201,7 @@ namespace IXRETIA.AppClasses
             {
                 // A beep sounds only for these four sound statuses. Every other status stays
                 // silent.
-                if (app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav)
+                if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
                     Beeep.WindowsBeep( Beeep.BeepType.Asterisk );
                 SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["105"].ToString(),
                                                  app.MultiLanguage["106"].ToString(), 
@@ -236,8 +236,8 @@ namespace IXRETIA.AppClasses
                 }
                 else
                 {
-                    if (app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav)
-                        Beeep.WindowsBeep( Beeep.BeepType.MessageBoxIconExclamation );
+                    if (app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound)
+                        Beeep.WindowsBeep( Beeep.BeepType.Exclamation );
                     SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["107"].ToString(),
                                                      app.MultiLanguage["277"].ToString(),
                                                      Buttons.OK, 
@@ -301,8 +301,8 @@ namespace IXRETIA.AppClasses
         private void frmDatatransfer_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
         {
             // help
-            if( app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav )
-                Beeep.WindowsBeep( Beeep.BeepType.MessageBoxIconExclamation );
+            if( app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound )
+                Beeep.WindowsBeep( Beeep.BeepType.Exclamation );
             SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["110"].ToString(),
                                              app.MultiLanguage["277"].ToString(),
                                              Buttons.OK, 

@@ -174,8 +174,8 @@ namespace IXRETIA.AppClasses
             // to this form.
             if( result == DialogResult.OK )
             {
-                if( app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav )
-                    Beeep.WindowsBeep( Beeep.BeepType.MessageBoxIconExclamation );
+                if( app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound )
+                    Beeep.WindowsBeep( Beeep.BeepType.Exclamation );
 
                 SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["119"].ToString(),
                                             app.MultiLanguage["277"].ToString(),
@@ -209,8 +209,8 @@ namespace IXRETIA.AppClasses
 		{
             // The help text here comes from key 118. It beeps only for the four listed sound
             // statuses.
-            if( app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav )
-                Beeep.WindowsBeep( Beeep.BeepType.MessageBoxIconExclamation );
+            if( app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound )
+                Beeep.WindowsBeep( Beeep.BeepType.Exclamation );
             SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["118"].ToString(),
                                              app.MultiLanguage["277"].ToString(),
                                              Buttons.OK, 
@@ -225,8 +225,8 @@ namespace IXRETIA.AppClasses
 
 		private void btnCodeInput_HelpRequested(object sender, HelpEventArgs hlpevent)
 		{
-            if( app.SoundStatus == enmSoundStatus.Active || app.SoundStatus == enmSoundStatus.OnlySystemSound || app.SoundStatus == enmSoundStatus.OnlySem || app.SoundStatus == enmSoundStatus.OnlyWav )
-                Beeep.WindowsBeep( Beeep.BeepType.MessageBoxIconExclamation );
+            if( app.SoundStatus == enmSoundStatus.OnlyError || app.SoundStatus == enmSoundStatus.PostiveError || app.SoundStatus == enmSoundStatus.NegativeError || app.SoundStatus == enmSoundStatus.AllSound )
+                Beeep.WindowsBeep( Beeep.BeepType.Exclamation );
             SelfMsgBox smb = new SelfMsgBox( app.MultiLanguage["117"].ToString(),
                                              app.MultiLanguage["277"].ToString(),
                                              Buttons.OK, 

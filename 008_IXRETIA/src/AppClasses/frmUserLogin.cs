@@ -301,7 +301,7 @@ namespace IXRETIA.AppClasses
         {
             if (User.Text == string.Empty | Password.Text == string.Empty)
             {
-                if (app.SoundStatus == enmSoundStatus.SysMsg | app.SoundStatus == enmSoundStatus.Dings | app.SoundStatus == enmSoundStatus.Info | app.SoundStatus == enmSoundStatus.Ok)
+                if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
                     Beeep.WindowsBeep(Beeep.BeepType.Information);
 
                 SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["415"].ToString(), app.MultiLanguage["280"].ToString(),
@@ -317,11 +317,11 @@ namespace IXRETIA.AppClasses
                 app.LogNewUser(User.Text, Password.Text);
                 UserLogin_Load();
 
-                if (app.SoundStatus == enmSoundStatus.SysMsg | app.SoundStatus == enmSoundStatus.Dings | app.SoundStatus == enmSoundStatus.Info | app.SoundStatus == enmSoundStatus.Ok)
-                    Beeep.WindowsBeep(Beeep.BeepType.Ok);
+                if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
+                    Beeep.WindowsBeep(Beeep.BeepType.OK);
 
                 SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["354"].ToString(), app.MultiLanguage["280"].ToString(),
-                                        Buttons.YesNo, Icons.Info, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
+                                        Buttons.YesNo, Icons.Information, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
                                         app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
                 msgbox.ShowDialog();
 
@@ -332,11 +332,11 @@ namespace IXRETIA.AppClasses
 
         private void btnDeletetUser_Click(object sender, System.EventArgs e)
         {
-            if (app.SoundStatus == enmSoundStatus.SysMsg | app.SoundStatus == enmSoundStatus.Dings | app.SoundStatus == enmSoundStatus.Info | app.SoundStatus == enmSoundStatus.Ok)
-                Beeep.WindowsBeep(Beeep.BeepType.Ok);
+            if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
+                Beeep.WindowsBeep(Beeep.BeepType.OK);
 
             SelfMsgBox msgbox = new SelfMsgBox(app.MultiLanguage["353"].ToString(), app.MultiLanguage["280"].ToString(),
-                                    Buttons.YesNo, Icons.Info, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
+                                    Buttons.YesNo, Icons.Information, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
                                     app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
             DialogResult result = msgbox.ShowDialog();
 
@@ -363,14 +363,14 @@ namespace IXRETIA.AppClasses
 
         private void frmUserLogin_Load(object sender, System.EventArgs e)
         {
-            if (app.Progstatus == enmProgstatus.TimeOver)
+            if (app.Progstatus == enmProgstatus.unknow)
             {
                 DialogResult = DialogResult.Abort;
                 Close();
                 return;
             }
 
-            if (app.Progstatus == enmProgstatus.Shareware)
+            if (app.Progstatus == enmProgstatus.shareware)
             {
                 lblSharewareRunningDays.Visible = true;
                 try

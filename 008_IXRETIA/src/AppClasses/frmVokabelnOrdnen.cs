@@ -584,7 +584,7 @@ namespace IXRETIA.AppClasses
 							{
 								if (cat3 == ibox.Input.ToString().Trim())
 								{
-									SelfMsgBox sMbox = new SelfMsgBox(app.MultiLanguage["446"].ToString(), app.MultiLanguage["445"].ToString(), Buttons.Ok, Icons.Warning, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
+									SelfMsgBox sMbox = new SelfMsgBox(app.MultiLanguage["446"].ToString(), app.MultiLanguage["445"].ToString(), Buttons.OK, Icons.Warning, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(), app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
 									sMbox.ShowDialog();
 									// The exception only leaves the try block after the warning;
 									// the empty catch swallows it, so no duplicate node is added.

@@ -240,9 +240,9 @@ namespace IXRETIA.AppClasses.ctrl
 		private void livPaths_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
 			// The beep sounds only in the sound modes that allow announcements.
-			if (app.SoundStatus == enmSoundStatus.Full | app.SoundStatus == enmSoundStatus.FullExceptMedia | app.SoundStatus == enmSoundStatus.PronouncingSoundsOnly | app.SoundStatus == enmSoundStatus.AnnouncingControls)
+			if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
 			{
-				Beeep.WindowsBeep(Beeep.BeepType.BEEP_TYPE_INFORMATION);
+				Beeep.WindowsBeep(Beeep.BeepType.Information);
 			}
 
 			SelfMsgBox info	= new SelfMsgBox(app.MultiLanguage["99"].ToString(),app.MultiLanguage["277"].ToString(),Buttons.OK,Icons.Information,app.MultiLanguage["275"].ToString(),app.MultiLanguage["274"].ToString(),app.MultiLanguage["273"].ToString(),app.MultiLanguage["276"].ToString());

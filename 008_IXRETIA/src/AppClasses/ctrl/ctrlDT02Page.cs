@@ -151,9 +151,9 @@ namespace IXRETIA.AppClasses.ctrl
 			{
 				if (!dataTransfer.Start())
 				{
-					if (app.SoundStatus == enmSoundStatus.Full | app.SoundStatus == enmSoundStatus.FullExceptMedia | app.SoundStatus == enmSoundStatus.PronouncingSoundsOnly | app.SoundStatus == enmSoundStatus.AnnouncingControls)
+					if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
 					{
-						Beeep.WindowsBeep(Beeep.BeepType.BEEP_TYPE_ERROR);
+						Beeep.WindowsBeep(Beeep.BeepType.Error);
 					}
 					
 					SelfMsgBox info=new SelfMsgBox(app.MultiLanguage["102"].ToString(),app.MultiLanguage["278"].ToString(),Buttons.OK,Icons.Error,app.MultiLanguage["275"].ToString(),app.MultiLanguage["274"].ToString(),app.MultiLanguage["273"].ToString(),app.MultiLanguage["276"].ToString());
@@ -205,9 +205,9 @@ namespace IXRETIA.AppClasses.ctrl
 
 		private void ctrlDT02Page_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-			if (app.SoundStatus == enmSoundStatus.Full | app.SoundStatus == enmSoundStatus.FullExceptMedia | app.SoundStatus == enmSoundStatus.PronouncingSoundsOnly | app.SoundStatus == enmSoundStatus.AnnouncingControls)
+			if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
 			{
-				Beeep.WindowsBeep(Beeep.BeepType.BEEP_TYPE_INFORMATION);
+				Beeep.WindowsBeep(Beeep.BeepType.Information);
 			}
 			
 			SelfMsgBox info	= new SelfMsgBox(app.MultiLanguage["103"].ToString(),app.MultiLanguage["277"].ToString(),Buttons.OK,Icons.Information,app.MultiLanguage["275"].ToString(),app.MultiLanguage["274"].ToString(),app.MultiLanguage["273"].ToString(),app.MultiLanguage["276"].ToString());

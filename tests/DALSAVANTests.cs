@@ -1,0 +1,326 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DALSAVAN;
+using DALSAVAN.Appcode;
+using DALSAVAN.EventsArgs;
+using DALSAVAN.RegCheck;
+using DALSAVAN.User;
+using DALSAVAN.Vokabel;
+using LorsaLio;
+using Microsoft.Win32;
+using Xunit;
+
+namespace VokabelTrainer.Tests
+{
+	/// <summary>A temporary install folder (copy of bin/Data and bin/Language) on a fresh trial.</summary>
+	internal static class DalInstall
+	{
+		private static bool fresh;
+
+		public static void FreshRegistry()
+		{
+			Registry.LocalMachine.DeleteSubKeyTree(@"Software\DrabeDex\VokabelTrainer2", false);
+			Registry.LocalMachine.CreateSubKey(@"SYSTEM\Setup").DeleteValue("omeliv", false);
+		}
+
+		public static string Folder()
+		{
+			lock (typeof(DalInstall))
+			{
+				if (!fresh)
+					FreshRegistry();
+				fresh = true;
+			}
+			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
+			string dir = Path.Combine(Path.GetTempPath(), "dal-" + Guid.NewGuid().ToString("N"));
+			foreach (string sub in new[] { "Data", "Language" })
+			{
+				Directory.CreateDirectory(Path.Combine(dir, sub));
+				foreach (string f in Directory.GetFiles(Path.Combine(bin, sub)))
+					File.Copy(f, Path.Combine(dir, sub, Path.GetFileName(f)));
+			}
+			return dir;
+		}
+
+		/// <summary>As frmMainVT after a login: UserID, the user's words, the category table.</summary>
+		public static DALSAVANApp Login(string dir, string user)
+		{
+			DALSAVANApp app = new DALSAVANApp(dir);
+			if (app.GetUserOid(user) == 0)
+				app.LogNewUser(user, "pw");
+			app.UserID = app.GetUserOid(user);
+			app.ReadUsersVokabelsFormDatabase(app.UserID);
+			app.CheckCategoriesInTable();
+			return app;
+		}
+
+		public static List<NORRELIXVokabel> Words(DALSAVANApp app, string categorie)
+		{
+			List<NORRELIXVokabel> list = new List<NORRELIXVokabel>();
+			DALSAVANApp.EditVokabelEventHandler h = a => list.Add(a.Vokabel);
+			app.OnEditVokabel += h;
+			app.ReadAllVokabelsFromCategorie(categorie);
+			app.OnEditVokabel -= h;
+			return list;
+		}
+
+		public static string Sql(string file, string sql)
+		{
+			ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + file + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardInput = true;
+			psi.RedirectStandardOutput = true;
+			Process p = Process.Start(psi);
+			p.StandardInput.Write(sql);
+			p.StandardInput.Close();
+			string output = p.StandardOutput.ReadToEnd().Trim();
+			p.WaitForExit();
+			return output;
+		}
+	}
+
+	public class DALSAVANTests
+	{
+		private const string User = "dal-test";
+		private readonly string dir = DalInstall.Folder();
+
+		[Fact]
+		public void FreshRegistryGivesThirtyDaysSharewareOnARealVolumeSerial()
+		{
+			DalInstall.FreshRegistry();
+			DALSAVANApp app = new DALSAVANApp(dir);
+			Assert.Equal(enmProgstatus.shareware, app.Progstatus);
+			Assert.Equal(30, app.RunningDays);
+			Assert.NotEqual(string.Empty, app.ReadCostumerNo());
+			app = new DALSAVANApp(dir);
+			Assert.Equal(enmProgstatus.shareware, app.Progstatus);
+			Assert.Equal(30, app.RunningDays);
+			Assert.NotEqual("0", new RCMain(dir).GetCostumer2());
+		}
+
+		private static IEnumerable<string> Users(DALSAVANApp app)
+		{
+			string[,] users = app.LogReadUsers();
+			return Enumerable.Range(0, users.GetLength(0)).Select(i => users[i, 0] + " " + users[i, 1]).ToList();
+		}
+
+		[Fact]
+		public void UsersAreCreatedCheckedRenamedAndDeleted()
+		{
+			DALSAVANApp app = new DALSAVANApp(dir);
+			Assert.True(app.LogNewUser("dal-anna", "geheim"));
+			string oid = app.GetUserOid("dal-anna").ToString();
+			Assert.True(app.LogCheckPassword(oid, "geheim"));
+			Assert.False(app.LogCheckPassword(oid, "falsch"));
+			Assert.True(app.SetUserNameNew("dal-berta", Convert.ToInt32(oid)));
+			Assert.Contains(oid + " dal-berta", Users(new DALSAVANApp(dir)));
+			Assert.True(app.LogDeleteUser(oid));
+			Assert.DoesNotContain(oid + " dal-berta", Users(app));
+		}
+
+		[Fact]
+		public void WordsAreAddedEditedMovedAndRemovedInTheFile()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			Assert.True(app.NewVokabel("Haus", "house", "Unit 1"));
+			Assert.False(app.NewVokabel("Haus", "house", "Unit 1"));
+			Assert.True(app.NewVokabel("Baum", "tree", "Unit 1"));
+			NORRELIXVokabel haus = DalInstall.Words(app, "Unit 1").Single(v => v.Question == "Haus");
+			Assert.True(haus.ID > 0);
+			Assert.True(app.EditVokabel(haus.ID.ToString(), "Haus", "home"));
+			app.UpdateVokabel(haus.ID, "Unit 2");
+			Assert.True(app.RemoveVokabel(DalInstall.Words(app, "Unit 1").Single(v => v.Question == "Baum").ID.ToString()));
+
+			app = DalInstall.Login(dir, User);
+			Assert.Empty(DalInstall.Words(app, "Unit 1"));
+			NORRELIXVokabel moved = DalInstall.Words(app, "Unit 2").Single();
+			Assert.Equal(new object[] { haus.ID, "home" }, new object[] { moved.ID, moved.Answer });
+		}
+
+		[Fact]
+		public void AnswersMoveWordsBetweenTraysAndWriteTheStatistic()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			app.NewVokabel("Haus", "house ~ Gebäude", "Unit");
+			app.ClosedConnection();
+			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, "
+				+ "VOK_BAD_ANSWER, VOK_GOOD_ANSWER, VOK_LAST_EDIT, VOK_TRAY) VALUES ('Unit', 'Baum', 'tree', " + app.UserID + ", 0, 0, datetime('now', '-4 days', 'localtime'), 3);");
+			app = DalInstall.Login(dir, User);
+			List<int> trays = new List<int>();
+			EAStatistic statistic = null;
+			app.OnAnswer += a => trays.Add(a.Vokabel.Tray);
+			app.OnStatistik += s => statistic = s;
+			Assert.True(app.ReadVokabelTrainingCategorie("Unit"));
+			NORRELIXVokabel[] words = DalInstall.Words(app, "Unit").OrderBy(v => v.Question).ToArray();
+			app.ReadVokabelTrainingCategorie("Unit");
+			// tray 1 moves up on the third right answer in a row; the comment after ~ is not asked
+			for (int i = 0; i < 3; i++)
+				Assert.True(app.CheckAnswer(words[1].ID.ToString(), "house"));
+			Assert.Equal(new[] { 1, 1, 2 }, trays);
+			// a wrong answer sends a word back to tray 1
+			Assert.False(app.CheckAnswer(words[0].ID.ToString(), "baum"));
+			Assert.Equal(1, trays.Last());
+			Assert.Equal("Richtig: 3 / Falsch: 1 / Note: 3-", statistic.Now);
+
+			app = DalInstall.Login(dir, User);
+			Assert.Equal(new[] { 1, 2 }, DalInstall.Words(app, "Unit").OrderBy(v => v.Question).Select(v => v.Tray));
+			app.OnStatistik += s => statistic = s;
+			app.ReadUserStatistik();
+			Assert.Equal("Richtig: 3 / Falsch: 1 / Note: 3-", statistic.Overall);
+		}
+
+		[Fact]
+		public void OnlyWordsWhoseTrayDaysHavePassedAreDue()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			app.ClosedConnection();
+			string sql = string.Empty;
+			int[,] trayDays = { { 1, 0 }, { 2, 0 }, { 2, 1 }, { 3, 2 }, { 3, 3 }, { 4, 8 }, { 4, 9 }, { 5, 20 }, { 5, 21 }, { 6, 59 }, { 6, 60 }, { 7, 400 } };
+			for (int i = 0; i < trayDays.GetLength(0); i++)
+				sql += "INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, VOK_BAD_ANSWER, VOK_GOOD_ANSWER, VOK_LAST_EDIT, VOK_TRAY) VALUES ('Due', 'q"
+					+ i + "', 'a', " + app.UserID + ", 0, 0, datetime('now', '-" + trayDays[i, 1] + " days', '-1 minute', 'localtime'), " + trayDays[i, 0] + ");";
+			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), sql);
+			app = DalInstall.Login(dir, User);
+			EATrays trays = null;
+			app.OnTraysInfo += t => trays = t;
+			app.ReadVokabelTrainingCategorie("Due");
+			Assert.Equal(new[] { 12, 1, 2, 2, 2, 2, 2, 1, 6 }, trays.CountTrays);
+			app.ResetTray7("Due", app.UserID);
+			Assert.Equal(new[] { 0, 3 }, new[] { trays.CountTray(7), trays.CountTray(6) });
+		}
+
+		[Fact]
+		public void CategoriesGroupsAndTheirLinks()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			app.NewVokabel("Haus", "house", "A");
+			app.NewVokabel("Baum", "tree", "B");
+			app.CheckCategoriesInTable();
+			int grp = app.GroupeNew("G");
+			Assert.True(grp > 0);
+			Assert.True(app.GrpCatNewLink(grp, "A"));
+			Assert.Equal(new[] { "A" }, app.CategoriesChecked(grp).Cast<string>());
+			Assert.Equal(new[] { "Alle", "G {gp}", "A", "B" }, app.ReadUsersCategories(app.UserID));
+			app.ChangeUserCategorieName("B", "C");
+			app.CategorieRemove("A", app.UserID);
+			app.CheckCategoriesInTable();
+			Assert.Empty(app.CategoriesChecked(grp));
+
+			app = DalInstall.Login(dir, User);
+			Assert.Equal(new[] { "C" }, app.AllCategories().Cast<string>());
+			Assert.True(app.Categorie_GetOID("C") > 0);
+			app.GroupeRemove("G");
+			Assert.Empty(app.GroupsOfUser());
+		}
+
+		[Fact]
+		public void SettingsAreKeptInTplParameters()
+		{
+			DALSAVANApp app = new DALSAVANApp(dir);
+			Assert.Equal("keine", app.MultiLanguage["355"]);
+			app.SetCommentChar("#");
+			app.SetSoundStatus(enmSoundStatus.AllSound);
+			app.SetBackUpPath("/tmp/backup");
+			app.SetCheckUpdate(false);
+			app.SetAutoNextQuestion(false);
+			app.SetLanguage("English");
+			app = new DALSAVANApp(dir);
+			Assert.Equal('#', app.GetCommentChar());
+			Assert.Equal(enmSoundStatus.AllSound, app.GetSoundStatus());
+			Assert.Equal("/tmp/backup", app.GetBackupPath());
+			Assert.False(app.GetCheckUpdate());
+			Assert.False(app.AutoNextQuestion());
+			Assert.Equal(new object[] { "English", "none" }, new object[] { app.Language, app.MultiLanguage["355"] });
+		}
+
+		[Fact]
+		public void ExportImportAndPrintDocument()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			app.NewVokabel("Haus", "house", "Unit");
+			string csv = Path.Combine(dir, "export.csv");
+			Assert.True(app.Export(new[] { "Unit" }, app.UserID, csv));
+			Assert.Equal(new[] { "Unit;Haus;house" }, File.ReadAllLines(csv));
+			// empty lines are dropped; the fourth field marks words already there
+			File.WriteAllLines(csv, new[] { "Unit;Haus;house", "", "Unit;Baum;tree", "", "" });
+			string[] rows = app.ReadImportfile(app.UserID, csv);
+			Assert.Equal(new[] { "Unit;Haus;house;1", "Unit;Baum;tree;0", null }, rows);
+			File.WriteAllText(Path.Combine(dir, "import.txt"), "Unit\tHaus\thouse\n");
+			Assert.Equal(new[] { "Unit\tHaus\thouse\t1" }, app.ReadImportfile(app.UserID, Path.Combine(dir, "import.txt")));
+			Assert.True(app.Import(new[] { "Unit;Baum;tree" }, app.UserID));
+			app = DalInstall.Login(dir, User);
+			Assert.Equal(2, DalInstall.Words(app, "Unit").Count);
+
+			app.PrintShow(new[] { "Alle" }, app.UserID, false);
+			PrintPreviewDialog preview = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
+			NORRELIXDocument doc = (NORRELIXDocument)preview.Document;
+			preview.Close();
+			Assert.Equal("Vokabel Trainer 2.0", doc.HaederRow.Text);
+			Assert.Equal(new[] { "", "Unit", "", "Baum| |tree", "Haus| |house" }, doc.TextRows.Where(t => t != null).Select(t => t.Text));
+		}
+
+		[Fact]
+		public void DataTransferFromAnOldVersionDatabase()
+		{
+			string old = Path.Combine(dir, "old.mdb");
+			DalInstall.Sql(old, "CREATE TABLE tBenutzer (BenutzerOID INTEGER PRIMARY KEY, Name TEXT, Passwort TEXT);"
+				+ "CREATE TABLE tVokabel (VokabelOID INTEGER, Kategorie TEXT, Frage TEXT, Antwort TEXT, BenutzerVokabelOID INTEGER, bad INTEGER, god INTEGER);"
+				+ "CREATE TABLE tLernkasten (VokabelLernkastenOID INTEGER, BenutzerLernkastenOID INTEGER, bearbeitet DATETIME, Fach INTEGER);"
+				+ "CREATE TABLE tStatistik (Datum DATETIME, AnzahlRichtig INTEGER, AnzahlFalsch INTEGER, BenutzerStatistikOID INTEGER);"
+				+ "INSERT INTO tBenutzer VALUES (7, 'dal-opa', 'alt');"
+				+ "INSERT INTO tVokabel VALUES (1, 'Alt', '|34|Tür|34|', 'door', 7, 1, 4), (2, 'Alt', 'it|39|s', 'es ist', 7, 0, 2);"
+				+ "INSERT INTO tLernkasten VALUES (1, 7, '2020-01-02 10:00:00', 3), (2, 7, '2020-01-02 10:00:00', 2);"
+				+ "INSERT INTO tStatistik VALUES ('2020-01-02 10:00:00', 6, 1, 7);");
+			NORRELIXDataTransfer transfer = new NORRELIXDataTransfer(dir);
+			NORRELIXUsers users = null;
+			transfer.OnDataTransfer += a => users = a.Users;
+			transfer.OnTraceHandler += a => Assert.Null(a.Ex);
+			transfer.Path = old;
+			Assert.True(transfer.Start());
+			Assert.Equal("dal-opa", users[0].UserName);
+			transfer.DataTransferNow(users);
+
+			DALSAVANApp app = DalInstall.Login(dir, "dal-opa");
+			Assert.True(app.LogCheckPassword(app.UserID.ToString(), "alt"));
+			Assert.Equal(new[] { "Tür 3 1 4", "it's 2 0 2" }, DalInstall.Words(app, "Alt").Select(v => v.Question + " " + v.Tray + " " + v.CountBadAnswers + " " + v.CountGoodAnswers));
+			EAStatistic statistic = null;
+			app.OnStatistik += s => statistic = s;
+			app.ReadUserStatistik();
+			Assert.Equal("Richtig: 6 / Falsch: 1 / Note: 3+", statistic.Overall);
+		}
+
+		[Fact]
+		public void GradeBoundaries()
+		{
+			Hashtable texts = new Hashtable();
+			texts["355"] = "keine";
+			NORRELIXPitchNote note = new NORRELIXPitchNote(ref texts);
+			Assert.Equal(new[] { "keine", "1", "1-", "2+", "4-", "5", "5", "6" },
+				new[] { note.PitchNote(0, 0), note.PitchNote(98, 2), note.PitchNote(97, 3), note.PitchNote(93, 7),
+					note.PitchNote(50, 50), note.PitchNote(49, 51), note.PitchNote(30, 70), note.PitchNote(29, 71) });
+		}
+
+		[Fact]
+		public void OldStatisticDaysAreSummedIntoOneRow()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, User);
+			app.ClosedConnection();
+			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "INSERT INTO TBL_STATISTIC (STA_DATE, STA_GOOD_ANSWER, STA_BAD_ANSWER, STA_USR_OID) VALUES "
+				+ "(datetime('now', '-12 days', 'localtime'), 5, 1, " + app.UserID + "), (datetime('now', '-10 days', 'localtime'), 4, 2, " + app.UserID + "), "
+				+ "(datetime('now', '-2 days', 'localtime'), 1, 1, " + app.UserID + ");");
+			app = DalInstall.Login(dir, User);
+			EAStatistic statistic = null;
+			app.OnStatistik += s => statistic = s;
+			app.ReadUserStatistik();
+			Assert.Equal("Richtig: 10 / Falsch: 4 / Note: 4+", statistic.Overall);
+			Assert.Equal("Richtig: 1 / Falsch: 1 / Note: 4-", statistic.LastDays);
+			// today, two days ago and the sum of the days before the last week
+			Assert.Equal("3", DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "SELECT COUNT(*) FROM TBL_STATISTIC WHERE STA_USR_OID = " + app.UserID + ";"));
+		}
+	}
+}

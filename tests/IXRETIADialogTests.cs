@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DALSAVAN;
+using GalriNia;
+using IXRETIA.AppClasses;
+using Xunit;
+
+namespace VokabelTrainer.Tests
+{
+	// The dialogs are driven as a user does: text typed into the box, the button clicked.
+	// Windows need a display (DISPLAY, e.g. Xvfb); run with LANG=de_DE.UTF-8 MONO_IOMAP=all.
+	[Collection("WinForms")]
+	public class IXRETIADialogTests
+	{
+		static DALSAVANApp NewApp(out string dir)
+		{
+			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
+			dir = Path.Combine(Path.GetTempPath(), "dialogs-test-" + Guid.NewGuid());
+			Directory.CreateDirectory(Path.Combine(dir, "Data"));
+			Directory.CreateDirectory(Path.Combine(dir, "Language"));
+			File.Copy(Path.Combine(bin, "Data", "dbVT.dat"), Path.Combine(dir, "Data", "dbVT.dat"));
+			File.Copy(Path.Combine(bin, "..", "008_IXRETIA", "Language", "Deutsch.lg2"), Path.Combine(dir, "Language", "Deutsch.lg2"));
+			return new DALSAVANApp(dir);
+		}
+
+		static DialogResult Enter(Form frm, string textBox, string text, string button)
+		{
+			frm.Show();
+			frm.Controls.Find(textBox, true)[0].Text = text;
+			// A message box the dialog shows is closed by the timer, as by its Ok button.
+			Timer timer = new Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is NORRELIXTools.SelfMsgBox) { f.Close(); break; }
+			};
+			timer.Start();
+			((Button)frm.Controls.Find(button, true)[0]).PerformClick();
+			timer.Stop();
+			DialogResult result = frm.DialogResult;
+			frm.Dispose();
+			return result;
+		}
+
+		[Fact]
+		public void CheckPasswordInsertNeedsTheSamePasswordTwice()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			Assert.NotEqual(DialogResult.OK, Enter(new frmCheckPassword("geheim", frmCheckPassword.enmType.Insert, ref app), "txtPassword", "Geheim", "btnOk"));
+			Assert.Equal(DialogResult.OK, Enter(new frmCheckPassword("geheim", frmCheckPassword.enmType.Insert, ref app), "txtPassword", "geheim", "btnOk"));
+		}
+
+		[Fact]
+		public void CheckPasswordDeleteTakesOnlyThatUsersPassword()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			Assert.True(app.LogNewUser("Anna", "a1"));
+			Assert.True(app.LogNewUser("Bert", "b2"));
+			int anna = app.GetUserOid("Anna");
+			Assert.NotEqual(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "b2", "btnOk"));
+			Assert.NotEqual(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "", "btnOk"));
+			Assert.Equal(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "a1", "btnOk"));
+		}
+
+		[Fact]
+		public void InputCodeRefusesWrongCodes()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			foreach (string code in new string[] { "", "12345", "1234567890123", "ab34567890123" })
+				Assert.NotEqual(DialogResult.OK, Enter(new frmInputCode(ref app), "txtCode", code, "btnOk"));
+		}
+
+		[Fact]
+		public void SaveDataPacksTheDatabaseIntoTheBackupFolder()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			string backup = Path.Combine(dir, "Sicherung");
+			Assert.Equal(DialogResult.OK, Enter(new frmSaveData(ref app), "txtPath", backup, "btnOk"));
+			Assert.Equal(backup, app.GetBackupPath());
+			string packed = Path.Combine(backup, "dbVT.dat.rar");
+			Assert.False(File.Exists(Path.Combine(backup, "dbVT.dat")));
+			Assert.True(new RarLib().UnZipFile(packed));
+			Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "Data", "dbVT.dat")), File.ReadAllBytes(packed));
+		}
+
+		[Fact]
+		public void CatGroupLinksCategoriesToItsGroups()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			app.LogNewUser("Anna", "a1");
+			app.UserID = app.GetUserOid("Anna");
+			app.ReadUsersVokabelsFormDatabase(app.UserID);
+			app.NewVokabel("house", "Haus", "Unit 1");
+			app.NewVokabel("dog", "Hund", "Unit 2");
+
+			frmCatGroup frm = new frmCatGroup(ref app);
+			frm.Show();
+			frm.Controls.Find("txtGroup", true)[0].Text = "Englisch";
+			((Button)frm.Controls.Find("btnNew", true)[0]).PerformClick();
+			CheckedListBox categories = (CheckedListBox)frm.Controls.Find("clbCategories", true)[0];
+			categories.SetItemChecked(categories.Items.IndexOf("Unit 2"), true);
+			int grp = app.Groupe_GetOID("Englisch");
+			Assert.Equal(new object[] { "Unit 2" }, app.CategoriesChecked(grp).ToArray());
+			categories.SetItemChecked(categories.Items.IndexOf("Unit 2"), false);
+			Assert.Empty(app.CategoriesChecked(grp));
+			categories.SetItemChecked(categories.Items.IndexOf("Unit 1"), true);
+			Assert.Contains("Englisch {gp}", app.ReadUsersCategories(app.UserID));
+
+			((Button)frm.Controls.Find("btnRemove", true)[0]).PerformClick();
+			Assert.Empty(app.GroupsOfUser());
+			Assert.Empty(app.CategoriesChecked(grp));
+			frm.Dispose();
+		}
+	}
+}
