@@ -8,19 +8,14 @@ using Xunit;
 
 namespace VokabelTrainer.Tests
 {
-	// The dialogs are driven as a user does: text typed into the box, the button clicked.
-	// Windows need a display (DISPLAY, e.g. Xvfb); run with LANG=de_DE.UTF-8 MONO_IOMAP=all.
+	// The dialogs are driven as a user does: text typed into the box, the button clicked
+	// (windows need a display). The install folder and fresh trial come from DalInstall.
 	[Collection("WinForms")]
 	public class IXRETIADialogTests
 	{
 		static DALSAVANApp NewApp(out string dir)
 		{
-			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
-			dir = Path.Combine(Path.GetTempPath(), "dialogs-test-" + Guid.NewGuid());
-			Directory.CreateDirectory(Path.Combine(dir, "Data"));
-			Directory.CreateDirectory(Path.Combine(dir, "Language"));
-			File.Copy(Path.Combine(bin, "Data", "dbVT.dat"), Path.Combine(dir, "Data", "dbVT.dat"));
-			File.Copy(Path.Combine(bin, "..", "008_IXRETIA", "Language", "Deutsch.lg2"), Path.Combine(dir, "Language", "Deutsch.lg2"));
+			dir = DalInstall.Folder();
 			return new DALSAVANApp(dir);
 		}
 
@@ -92,11 +87,7 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void CatGroupLinksCategoriesToItsGroups()
 		{
-			string dir;
-			DALSAVANApp app = NewApp(out dir);
-			app.LogNewUser("Anna", "a1");
-			app.UserID = app.GetUserOid("Anna");
-			app.ReadUsersVokabelsFormDatabase(app.UserID);
+			DALSAVANApp app = DalInstall.Login(DalInstall.Folder(), "Anna");
 			app.NewVokabel("house", "Haus", "Unit 1");
 			app.NewVokabel("dog", "Hund", "Unit 2");
 
