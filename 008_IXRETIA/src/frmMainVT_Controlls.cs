@@ -288,7 +288,10 @@ namespace IXRETIA
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "PrilaTro.exe"));
+				// The reminder finds its folder from its code base below the root of the drive.
+				System.Diagnostics.ProcessStartInfo reminder = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(Application.StartupPath, "PrilaTro.exe"));
+				reminder.WorkingDirectory = System.IO.Path.GetPathRoot(Application.StartupPath);
+				System.Diagnostics.Process.Start(reminder);
 			}
 			catch (Exception ex)
 			{
@@ -925,6 +928,9 @@ namespace IXRETIA
 			login.OnSuccessfulLogged += new AppClasses.frmUserLogin.LoggedSuccessfulEventHandler(f_OnSuccessfulLogged);
 			DialogResult dlgRes = login.ShowDialog();
 			login.OnSuccessfulLogged -= new AppClasses.frmUserLogin.LoggedSuccessfulEventHandler(f_OnSuccessfulLogged);
+			// The dialog ran on a pool thread: its WinForms context must not stay behind there for
+			// later pool work (the web client of the update check would wait on it for ever).
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 			// DialogResult.Retry returns 2, but only after the remaining-days dialog has been
 			// shown. EndInvoke blocks until that dialog closes. DialogResult.OK returns 1. Any
 			// other result returns 0.

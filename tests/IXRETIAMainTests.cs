@@ -1,0 +1,195 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DALSAVAN;
+using IXRETIA;
+using Xunit;
+
+namespace VokabelTrainer.Tests
+{
+	// The main window as a user drives it: controls set, its handlers invoked (they are private),
+	// a message box answered with Yes. The window opens its database beside the program,
+	// so the test folder gets the install's data and language files first.
+	[Collection("WinForms")]
+	public class IXRETIAMainTests
+	{
+		static IXRETIAMainTests()
+		{
+			string dir = DalInstall.Folder();
+			foreach (string sub in new[] { "Data", "Language" })
+			{
+				Directory.CreateDirectory(Path.Combine(Application.StartupPath, sub));
+				foreach (string f in Directory.GetFiles(Path.Combine(dir, sub)))
+					File.Copy(f, Path.Combine(Application.StartupPath, sub, Path.GetFileName(f)), true);
+			}
+		}
+
+		static T Get<T>(Form frm, string name)
+		{
+			return (T)typeof(frmMainVT).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+		}
+
+		static void Click(Form frm, string handler)
+		{
+			Call(frm, handler, frm, EventArgs.Empty);
+		}
+
+		static object Call(Form frm, string name, params object[] args)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is NORRELIXTools.SelfMsgBox) { f.DialogResult = DialogResult.Yes; break; }
+			};
+			timer.Start();
+			object result = typeof(frmMainVT).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, args);
+			timer.Stop();
+			return result;
+		}
+
+		/// <summary>A new user with the words ("category|question|answer"), logged in, the window shown.</summary>
+		static frmMainVT Window(params string[] words)
+		{
+			frmMainVT frm = new frmMainVT();
+			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
+			string user = Guid.NewGuid().ToString("N");
+			app.LogNewUser(user, "pw");
+			app.UserID = app.GetUserOid(user);
+			app.ReadUsersVokabelsFormDatabase(app.UserID);
+			app.SetCheckUpdate(false);
+			foreach (string word in words)
+			{
+				string[] w = word.Split('|');
+				app.NewVokabel(w[1], w[2], w[0]);
+			}
+			frm.UserOID = app.UserID;
+			frm.Show();
+			return frm;
+		}
+
+		static void Check(Form frm, string categorie)
+		{
+			foreach (ListViewItem item in Get<ListView>(frm, "livCategories").Items)
+				item.Checked = item.Text == categorie;
+		}
+
+		static void Answer(Form frm, string text)
+		{
+			Get<TextBox>(frm, "txtInputAnswer").Text = text;
+			Call(frm, "txtInputAnswer_KeyPress", frm, new KeyPressEventArgs('\r'));
+		}
+
+		[Fact]
+		public void PracticeChecksTheAnswerWithEnterAndTheNextEnterAsksAgain()
+		{
+			frmMainVT frm = Window("Englisch|house|Haus", "Englisch|dog|Hund", "Franz|chat|Katze");
+			Check(frm, "Englisch");
+			Click(frm, "btnLoadCategorie_Click");
+			TextBox question = Get<TextBox>(frm, "txtShowQuestion");
+			Label success = Get<Label>(frm, "lblSuccessInfo");
+			Assert.Contains(question.Text, new[] { "house", "dog" });
+			Answer(frm, question.Text == "house" ? "Haus" : "Hund");
+			Assert.Equal(Color.Green, success.ForeColor);
+			Answer(frm, "Haus");
+			Assert.Equal(string.Empty, Get<TextBox>(frm, "txtInputAnswer").Text);
+			// Turned: an open question is asked the other way round; a wrong answer names the question.
+			Get<CheckBox>(frm, "TurnedQuestionAnswer").Checked = true;
+			Assert.Contains(question.Text, new[] { "Haus", "Hund" });
+			string asked = question.Text == "Haus" ? "house" : "dog";
+			Answer(frm, "Katze");
+			Assert.Equal(Color.Red, success.ForeColor);
+			Assert.Contains(asked, success.Text);
+			Assert.Equal("Englisch", Get<Label>(frm, "lblCategorieInfo").Text);
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void MultipleChoiceComparesTheSuggestionWithoutItsComment()
+		{
+			frmMainVT frm = Window("E|house|Haus ~ das", "E|dog|Hund ~ der", "E|cat|Katze ~ die", "E|tree|Baum ~ der");
+			Click(frm, "btnVokabelnMultiple_Click");
+			Check(frm, "E");
+			Click(frm, "btnLoadCategorie_Click");
+			string question = Get<Label>(frm, "lblQeustionMulti").Text;
+			string right = new[] { "Haus ~ das", "Hund ~ der", "Katze ~ die", "Baum ~ der" }[Array.IndexOf(new[] { "house", "dog", "cat", "tree" }, question)];
+			foreach (string name in new[] { "Answer1", "Answer2", "Answer3" })
+				if (Get<RadioButton>(frm, name).Text == right)
+					Get<RadioButton>(frm, name).Checked = true;
+			Assert.Equal(Color.Green, Get<Label>(frm, "lblSuccessfulMulti").ForeColor);
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void MultipleChoiceOnThreeWordsEndsWithTheMessageAndNothingLoaded()
+		{
+			frmMainVT frm = Window("F|chien|Hund", "F|chat|Katze", "F|oiseau|Vogel");
+			Click(frm, "btnVokabelnMultiple_Click");
+			Check(frm, "F");
+			Click(frm, "btnLoadCategorie_Click");
+			Assert.Equal(0, Get<ListView>(frm, "livCategories").CheckedItems.Count);
+			Assert.Equal(string.Empty, Get<Label>(frm, "lblQeustionMulti").Text);
+			Assert.False(Get<bool>(frm, "inProgress"));
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void InputInsertsEditsAndDeletesWordsAndSortsTheList()
+		{
+			frmMainVT frm = Window();
+			Click(frm, "btnInputVokabeln_Click");
+			ListView list = Get<ListView>(frm, "livVokabels");
+			Get<TextBox>(frm, "txtEditCategorie").Text = "Franz";
+			foreach (string[] w in new[] { new[] { "chien", "Hund" }, new[] { "arbre", "Baum" }, new[] { "chat", "Katze" } })
+			{
+				Get<TextBox>(frm, "txtEditQuestion").Text = w[0];
+				Get<TextBox>(frm, "txtEditAnswer").Text = w[1];
+				Click(frm, "btnEditVokabelInsert_Click");
+			}
+			Assert.Equal(3, list.Items.Count);
+			Assert.Equal("Franz", Get<ListView>(frm, "livCategories").Items[1].Text);
+
+			Call(frm, "livVokabels_ColumnClick", frm, new ColumnClickEventArgs(2));
+			Assert.Equal("arbre", list.Items[0].SubItems[2].Text);
+			Assert.EndsWith(" ▲", list.Columns[2].Text);
+			Call(frm, "livVokabels_ColumnClick", frm, new ColumnClickEventArgs(2));
+			Assert.Equal("chien", list.Items[0].SubItems[2].Text);
+			Assert.EndsWith(" ▼", list.Columns[2].Text);
+
+			list.Items[0].Selected = true;
+			Assert.Equal("Hund", Get<TextBox>(frm, "txtEditAnswer").Text);
+			Get<TextBox>(frm, "txtEditAnswer").Text = "Hündin";
+			Click(frm, "btnEditVokabelInsert_Click");
+			Assert.Equal(3, list.Items.Count);
+			Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems[3].Text == "Hündin");
+
+			foreach (ListViewItem item in list.Items)
+				item.Selected = item.SubItems[2].Text == "chat";
+			Click(frm, "btnEditVokabelDelete_Click");
+			Assert.Equal(2, list.Items.Count);
+
+			Check(frm, "Franz");
+			Click(frm, "btnDelCategorie_Click");
+			Assert.Equal(1, Get<ListView>(frm, "livCategories").Items.Count);
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void SoundStatusShownInTheMenuComesBackAsTheSameStatus()
+		{
+			frmMainVT frm = Window();
+			foreach (enmSoundStatus status in Enum.GetValues(typeof(enmSoundStatus)))
+			{
+				Call(frm, "SetSoundStatusOnUI", status);
+				Assert.Equal(status, Call(frm, "SoundStatusEstablish"));
+			}
+			Assert.True(Get<MenuItem>(frm, "mnuSoundAll").Checked);
+			Assert.False(Get<MenuItem>(frm, "mnuSoundError").Checked);
+			frm.Dispose();
+		}
+	}
+}
