@@ -119,7 +119,7 @@ namespace IXRETIA.AppClasses
 			this.MinimizeBox = false;
 			this.Name = "frmCheckPassword";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Passwort";
 			this.TopMost = true;
 			this.ResumeLayout(false);
