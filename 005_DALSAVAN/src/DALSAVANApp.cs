@@ -785,7 +785,7 @@ namespace DALSAVAN
 					reader.Close();
 				}
 			}
-			this.MultiLanguage = new System.Collections.Hashtable();
+			this.MultiLanguage.Clear();
 			try
 			{
 				System.IO.StreamReader sr = new System.IO.StreamReader(RunPathUI+ @"\Language\" + this.Language + ".lg2",System.Text.Encoding.Default);
