@@ -276,13 +276,21 @@ namespace IXRETIA {
         lblSuccessInfo.ForeColor = System.Drawing.SystemColors.ControlText;
         lblSuccessfulMulti.Text = app.MultiLanguage["29"].ToString();
         lblSuccessfulMulti.ForeColor = System.Drawing.SystemColors.ControlText;
-        QuestionExtraInfo.Text = app.MultiLanguage["32"].ToString().Replace("{0}", "0").Replace("{1}", "0");
+        ShowAnswerCounts(0, 0);
         lblQeustionMulti.Text = string.Empty;
         foreach (RadioButton answer in new RadioButton[] { Answer1, Answer2, Answer3 })
         {
             answer.Checked = false;
             answer.Text = string.Empty;
         }
+    }
+
+    /// <summary>
+    /// How often the word was answered right and wrong.
+    /// </summary>
+    private void ShowAnswerCounts(int good, int bad)
+    {
+        QuestionExtraInfo.Text = app.MultiLanguage["32"].ToString().Replace("{0}", good.ToString()).Replace("{1}", bad.ToString());
     }
 
     /// <summary>
@@ -374,7 +382,7 @@ namespace IXRETIA {
         VOK_OID = args.Vokabel.ID;
         nextAction = enmNextAction.CheckAnswer;
         string question = turned ? args.Vokabel.Answer : args.Vokabel.Question;
-        QuestionExtraInfo.Text = app.MultiLanguage["32"].ToString().Replace("{0}", args.Vokabel.CountGoodAnswers.ToString()).Replace("{1}", args.Vokabel.CountBadAnswers.ToString());
+        ShowAnswerCounts(args.Vokabel.CountGoodAnswers, args.Vokabel.CountBadAnswers);
         if (Multiple)
         {
             lblQeustionMulti.Text = question;
@@ -418,7 +426,7 @@ namespace IXRETIA {
         Label success = Multiple ? lblSuccessfulMulti : lblSuccessInfo;
         success.Text = text;
         success.ForeColor = color;
-        QuestionExtraInfo.Text = app.MultiLanguage["32"].ToString().Replace("{0}", args.Vokabel.CountGoodAnswers.ToString()).Replace("{1}", args.Vokabel.CountBadAnswers.ToString());
+        ShowAnswerCounts(args.Vokabel.CountGoodAnswers, args.Vokabel.CountBadAnswers);
         nextAction = enmNextAction.NextQuestion;
         if (args.IsRight && autoNextQuestion)
         {

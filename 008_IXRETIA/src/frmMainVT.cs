@@ -721,7 +721,7 @@ namespace IXRETIA
 			// 
 			this.mnuFileExit.Index = 4;
 			this.mnuFileExit.Text = "Beenden";
-			this.mnuFileExit.Click += new System.EventHandler(this.mnuFileExit_Click);
+			this.mnuFileExit.Click += new System.EventHandler(this.btnExit_Click);
 			// 
 			// mnuExtra
 			// 
@@ -1001,7 +1001,7 @@ namespace IXRETIA
 			this.btnHelp.Size = new System.Drawing.Size(88, 40);
 			this.btnHelp.TabIndex = 7;
 			this.btnHelp.Text = "Hilfe";
-			this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
+			this.btnHelp.Click += new System.EventHandler(this.mnuHelpCall_Click);
 			// 
 			// btnCodeInput
 			// 
@@ -1281,7 +1281,7 @@ namespace IXRETIA
 			this.btnChancelTrained1.Size = new System.Drawing.Size(116, 40);
 			this.btnChancelTrained1.TabIndex = 36;
 			this.btnChancelTrained1.Text = "Abbrechen";
-			this.btnChancelTrained1.Click += new System.EventHandler(this.btnChancelTrained1_Click);
+			this.btnChancelTrained1.Click += new System.EventHandler(this.btnChancelTrained_Click);
 			// 
 			// grbMultiple
 			// 
@@ -1386,7 +1386,7 @@ namespace IXRETIA
 			this.TurnedQuestionAnswer_Multi.Size = new System.Drawing.Size(250, 20);
 			this.TurnedQuestionAnswer_Multi.TabIndex = 47;
 			this.TurnedQuestionAnswer_Multi.Text = "Frage und Antwort tauschen";
-			this.TurnedQuestionAnswer_Multi.CheckedChanged += new System.EventHandler(this.TurnedQuestionAnswer_Multi_CheckedChanged);
+			this.TurnedQuestionAnswer_Multi.CheckedChanged += new System.EventHandler(this.TurnedQuestionAnswer_CheckedChanged);
 			// 
 			// btnChancelTrained2
 			// 
@@ -1395,7 +1395,7 @@ namespace IXRETIA
 			this.btnChancelTrained2.Size = new System.Drawing.Size(116, 40);
 			this.btnChancelTrained2.TabIndex = 48;
 			this.btnChancelTrained2.Text = "Abbrechen";
-			this.btnChancelTrained2.Click += new System.EventHandler(this.btnChancelTrained2_Click);
+			this.btnChancelTrained2.Click += new System.EventHandler(this.btnChancelTrained_Click);
 			// 
 			// panVokabelInput
 			// 

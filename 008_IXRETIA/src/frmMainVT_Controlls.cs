@@ -100,18 +100,11 @@ namespace IXRETIA
 		}
 
 		/// <summary>
-		/// A question still open is asked again the new way round.
+		/// A question still open is asked again the new way round (practice and multiple choice).
 		/// </summary>
 		private void TurnedQuestionAnswer_CheckedChanged(object sender, System.EventArgs e)
 		{
-			turned = TurnedQuestionAnswer.Checked;
-			if (nextAction == enmNextAction.CheckAnswer && VOK_OID != 0)
-				NextQuestion();
-		}
-
-		private void TurnedQuestionAnswer_Multi_CheckedChanged(object sender, System.EventArgs e)
-		{
-			turned = TurnedQuestionAnswer_Multi.Checked;
+			turned = ((CheckBox)sender).Checked;
 			if (nextAction == enmNextAction.CheckAnswer && VOK_OID != 0)
 				NextQuestion();
 		}
@@ -253,11 +246,6 @@ namespace IXRETIA
 			app.Print(categorie.Split('\\'), this.UserOID, orderAnswer);
 		}
 
-		private void mnuFileExit_Click(object sender, System.EventArgs e)
-		{
-			this.Close();
-		}
-
 		private void mnuDataTransfer_Click(object sender, System.EventArgs e)
 		{
 			AppClasses.frmDatatransfer frm = new AppClasses.frmDatatransfer(ref app);
@@ -337,11 +325,6 @@ namespace IXRETIA
 		}
 
 		private void mnuHelpCall_Click(object sender, System.EventArgs e)
-		{
-			ShowHelpFile();
-		}
-
-		private void ShowHelpFile()
 		{
 			try
 			{
@@ -497,12 +480,7 @@ namespace IXRETIA
 			NextQuestion();
 		}
 
-		private void btnChancelTrained1_Click(object sender, System.EventArgs e)
-		{
-			SetResetApp();
-		}
-
-		private void btnChancelTrained2_Click(object sender, System.EventArgs e)
+		private void btnChancelTrained_Click(object sender, System.EventArgs e)
 		{
 			SetResetApp();
 		}
@@ -567,11 +545,6 @@ namespace IXRETIA
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-		}
-
-		private void btnHelp_Click(object sender, System.EventArgs e)
-		{
-			ShowHelpFile();
 		}
 
 		private void btnCodeInput_Click(object sender, System.EventArgs e)

@@ -37,7 +37,6 @@ namespace NORRELIXTools
 		#region Vars
 		private PictureBox picIcon = new PictureBox();
 		private Label lblText = new Label();
-		private string cancelText;
 		#endregion
 
 		#region Constructor
@@ -47,7 +46,6 @@ namespace NORRELIXTools
 		}
 		public SelfMsgBox(string text, string caption, Buttons buttons, Icons icon, string cancel, string no, string yes, string ok)
 		{
-			this.cancelText = cancel;
 			this.Text = caption;
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
