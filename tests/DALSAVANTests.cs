@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
+using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,8 +15,27 @@ using LorsaLio;
 using Microsoft.Win32;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+	[AttributeUsage(AttributeTargets.Method)]
+	internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace VokabelTrainer.Tests
 {
+	/// <summary>
+	/// Mono keeps the machine registry in the folder that MONO_REGISTRY_PATH names: the test process, and the
+	/// support tool it starts, get a temporary one before the first registry access, so an install's trial stays.
+	/// </summary>
+	internal static class TestRegistry
+	{
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void Init()
+		{
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "vt-registry-" + Guid.NewGuid().ToString("N")));
+		}
+	}
+
 	/// <summary>A temporary install folder (copy of bin/Data and bin/Language) on a fresh trial.</summary>
 	internal static class DalInstall
 	{
@@ -69,18 +88,24 @@ namespace VokabelTrainer.Tests
 			return list;
 		}
 
-		public static string Sql(string file, string sql)
+		/// <summary>One statement on the database file through the OLE DB stand-in, its values as ? parameters; the first value it selects.</summary>
+		public static string Sql(string file, string sql, params object[] values)
 		{
-			ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + file + "\"");
-			psi.UseShellExecute = false;
-			psi.RedirectStandardInput = true;
-			psi.RedirectStandardOutput = true;
-			Process p = Process.Start(psi);
-			p.StandardInput.Write(sql);
-			p.StandardInput.Close();
-			string output = p.StandardOutput.ReadToEnd().Trim();
-			p.WaitForExit();
-			return output;
+			OleDbConnection con = new OleDbConnection("Data Source=" + file);
+			con.Open();
+			OleDbCommand cmd = new OleDbCommand(sql, con);
+			foreach (object value in values)
+				cmd.Parameters.AddWithValue("?", value);
+			object result = cmd.ExecuteScalar();
+			con.Close();
+			return Convert.ToString(result);
+		}
+
+		/// <summary>A word as an earlier run left it: its tray and the time of its last answer.</summary>
+		public static void Word(string file, int user, string categorie, string question, string answer, int tray, DateTime lastEdit)
+		{
+			Sql(file, "INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, VOK_BAD_ANSWER, VOK_GOOD_ANSWER, VOK_LAST_EDIT, VOK_TRAY) "
+				+ "VALUES (?, ?, ?, ?, 0, 0, ?, ?)", categorie, question, answer, user, lastEdit, tray);
 		}
 	}
 
@@ -148,8 +173,7 @@ namespace VokabelTrainer.Tests
 			DALSAVANApp app = DalInstall.Login(dir, User);
 			app.NewVokabel("Haus", "house ~ Gebäude", "Unit");
 			app.ClosedConnection();
-			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, "
-				+ "VOK_BAD_ANSWER, VOK_GOOD_ANSWER, VOK_LAST_EDIT, VOK_TRAY) VALUES ('Unit', 'Baum', 'tree', " + app.UserID + ", 0, 0, datetime('now', '-4 days', 'localtime'), 3);");
+			DalInstall.Word(Path.Combine(dir, "Data", "dbVT.dat"), app.UserID, "Unit", "Baum", "tree", 3, DateTime.Now.AddDays(-4));
 			app = DalInstall.Login(dir, User);
 			List<int> trays = new List<int>();
 			EAStatistic statistic = null;
@@ -179,12 +203,9 @@ namespace VokabelTrainer.Tests
 		{
 			DALSAVANApp app = DalInstall.Login(dir, User);
 			app.ClosedConnection();
-			string sql = string.Empty;
 			int[,] trayDays = { { 1, 0 }, { 2, 0 }, { 2, 1 }, { 3, 2 }, { 3, 3 }, { 4, 8 }, { 4, 9 }, { 5, 20 }, { 5, 21 }, { 6, 59 }, { 6, 60 }, { 7, 400 } };
 			for (int i = 0; i < trayDays.GetLength(0); i++)
-				sql += "INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, VOK_BAD_ANSWER, VOK_GOOD_ANSWER, VOK_LAST_EDIT, VOK_TRAY) VALUES ('Due', 'q"
-					+ i + "', 'a', " + app.UserID + ", 0, 0, datetime('now', '-" + trayDays[i, 1] + " days', '-1 minute', 'localtime'), " + trayDays[i, 0] + ");";
-			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), sql);
+				DalInstall.Word(Path.Combine(dir, "Data", "dbVT.dat"), app.UserID, "Due", "q" + i, "a", trayDays[i, 0], DateTime.Now.AddDays(-trayDays[i, 1]).AddMinutes(-1));
 			app = DalInstall.Login(dir, User);
 			EATrays trays = null;
 			app.OnTraysInfo += t => trays = t;
@@ -268,14 +289,16 @@ namespace VokabelTrainer.Tests
 		public void DataTransferFromAnOldVersionDatabase()
 		{
 			string old = Path.Combine(dir, "old.mdb");
+			File.WriteAllBytes(old, new byte[0]);
 			DalInstall.Sql(old, "CREATE TABLE tBenutzer (BenutzerOID INTEGER PRIMARY KEY, Name TEXT, Passwort TEXT);"
 				+ "CREATE TABLE tVokabel (VokabelOID INTEGER, Kategorie TEXT, Frage TEXT, Antwort TEXT, BenutzerVokabelOID INTEGER, bad INTEGER, god INTEGER);"
 				+ "CREATE TABLE tLernkasten (VokabelLernkastenOID INTEGER, BenutzerLernkastenOID INTEGER, bearbeitet DATETIME, Fach INTEGER);"
-				+ "CREATE TABLE tStatistik (Datum DATETIME, AnzahlRichtig INTEGER, AnzahlFalsch INTEGER, BenutzerStatistikOID INTEGER);"
-				+ "INSERT INTO tBenutzer VALUES (7, 'dal-opa', 'alt');"
-				+ "INSERT INTO tVokabel VALUES (1, 'Alt', '|34|Tür|34|', 'door', 7, 1, 4), (2, 'Alt', 'it|39|s', 'es ist', 7, 0, 2);"
-				+ "INSERT INTO tLernkasten VALUES (1, 7, '2020-01-02 10:00:00', 3), (2, 7, '2020-01-02 10:00:00', 2);"
-				+ "INSERT INTO tStatistik VALUES ('2020-01-02 10:00:00', 6, 1, 7);");
+				+ "CREATE TABLE tStatistik (Datum DATETIME, AnzahlRichtig INTEGER, AnzahlFalsch INTEGER, BenutzerStatistikOID INTEGER);");
+			DateTime edited = new DateTime(2020, 1, 2, 10, 0, 0);
+			DalInstall.Sql(old, "INSERT INTO tBenutzer VALUES (?, ?, ?)", 7, "dal-opa", "alt");
+			DalInstall.Sql(old, "INSERT INTO tVokabel VALUES (?, ?, ?, ?, ?, ?, ?), (?, ?, ?, ?, ?, ?, ?)", 1, "Alt", "|34|Tür|34|", "door", 7, 1, 4, 2, "Alt", "it|39|s", "es ist", 7, 0, 2);
+			DalInstall.Sql(old, "INSERT INTO tLernkasten VALUES (?, ?, ?, ?), (?, ?, ?, ?)", 1, 7, edited, 3, 2, 7, edited, 2);
+			DalInstall.Sql(old, "INSERT INTO tStatistik VALUES (?, ?, ?, ?)", edited, 6, 1, 7);
 			NORRELIXDataTransfer transfer = new NORRELIXDataTransfer(dir);
 			NORRELIXUsers users = null;
 			transfer.OnDataTransfer += a => users = a.Users;
@@ -310,9 +333,8 @@ namespace VokabelTrainer.Tests
 		{
 			DALSAVANApp app = DalInstall.Login(dir, User);
 			app.ClosedConnection();
-			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "INSERT INTO TBL_STATISTIC (STA_DATE, STA_GOOD_ANSWER, STA_BAD_ANSWER, STA_USR_OID) VALUES "
-				+ "(datetime('now', '-12 days', 'localtime'), 5, 1, " + app.UserID + "), (datetime('now', '-10 days', 'localtime'), 4, 2, " + app.UserID + "), "
-				+ "(datetime('now', '-2 days', 'localtime'), 1, 1, " + app.UserID + ");");
+			DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "INSERT INTO TBL_STATISTIC (STA_DATE, STA_GOOD_ANSWER, STA_BAD_ANSWER, STA_USR_OID) VALUES (?, ?, ?, ?), (?, ?, ?, ?), (?, ?, ?, ?)",
+				DateTime.Now.AddDays(-12), 5, 1, app.UserID, DateTime.Now.AddDays(-10), 4, 2, app.UserID, DateTime.Now.AddDays(-2), 1, 1, app.UserID);
 			app = DalInstall.Login(dir, User);
 			EAStatistic statistic = null;
 			app.OnStatistik += s => statistic = s;
@@ -320,7 +342,7 @@ namespace VokabelTrainer.Tests
 			Assert.Equal("Richtig: 10 / Falsch: 4 / Note: 4+", statistic.Overall);
 			Assert.Equal("Richtig: 1 / Falsch: 1 / Note: 4-", statistic.LastDays);
 			// today, two days ago and the sum of the days before the last week
-			Assert.Equal("3", DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "SELECT COUNT(*) FROM TBL_STATISTIC WHERE STA_USR_OID = " + app.UserID + ";"));
+			Assert.Equal("3", DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "SELECT COUNT(*) FROM TBL_STATISTIC WHERE STA_USR_OID = ?", app.UserID));
 		}
 	}
 }

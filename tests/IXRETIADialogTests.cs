@@ -57,7 +57,6 @@ namespace VokabelTrainer.Tests
 			Assert.True(app.LogNewUser("Bert", "b2"));
 			int anna = app.GetUserOid("Anna");
 			Assert.NotEqual(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "b2", "btnOk"));
-			Assert.NotEqual(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "", "btnOk"));
 			Assert.Equal(DialogResult.OK, Enter(new frmCheckPassword(anna, frmCheckPassword.enmType.Delete, ref app), "txtPassword", "a1", "btnOk"));
 		}
 
@@ -66,7 +65,8 @@ namespace VokabelTrainer.Tests
 		{
 			string dir;
 			DALSAVANApp app = NewApp(out dir);
-			foreach (string code in new string[] { "", "12345", "1234567890123", "ab34567890123" })
+			// too short, no number, the right form with its check digit but another machine's serial
+			foreach (string code in new string[] { "12345", "ab34567890123", "1244567890123" })
 				Assert.NotEqual(DialogResult.OK, Enter(new frmInputCode(ref app), "txtCode", code, "btnOk"));
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -7,10 +8,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using CyriMex;
 using GalriNia;
 using LorsaLio;
-using Microsoft.Win32;
 using Xunit;
 
 namespace VokabelTrainer.Tests
@@ -159,16 +160,32 @@ namespace VokabelTrainer.Tests
 		}
 
 		[Fact]
-		public void BralanexWritesNewCustomerNumberUnderTheMainProgramsKey()
+		public void BralanexWritesTheCustomerNumberMadeFromTheSerialUnderTheMainProgramsKey()
 		{
 			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
 			Assert.Contains("ltiger Aufruf!", Run(bin, "", ""));
 
-			string output = Run(bin, "1234567890", "J\nkunde@example.org\n");
-			Assert.Contains("Ihre eMail", output);
-			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\DrabeDex\VokabelTrainer2");
-			Assert.NotNull(key);
-			Assert.NotEqual(string.Empty, key.GetValue("CostumerNo").ToString());
+			Assert.Contains("Ihre eMail", Run(bin, "1234567890", "J\nkunde@example.org\n"));
+			// check digit, serial × factor (3 to 8), factor
+			string no = CostumerNo();
+			int factor = no[no.Length - 1] - '0';
+			Assert.InRange(factor, 3, 8);
+			Assert.Equal((1234567890L * factor).ToString() + factor, no.Substring(1));
+			int sum = Enumerable.Range(0, 8).Sum(i => (no[i + 1] - '0') * (i % 2 == 0 ? 3 : 1));
+			Assert.Equal((10 - sum % 10) % 10, no[0] - '0');
+
+			Assert.Contains("Tool wird beendet!", Run(bin, "987654321", "N\n"));
+			Assert.Equal(no, CostumerNo());
+		}
+
+		/// <summary>The tool's registry, a folder of its own: this process keeps the keys it has read in memory.</summary>
+		private static readonly string registry = Path.Combine(Path.GetTempPath(), "vt-registry-" + Guid.NewGuid().ToString("N"));
+
+		/// <summary>The value under the main program's key (DALSAVAN.RegCheck.RCMain), as Mono stores it.</summary>
+		private static string CostumerNo()
+		{
+			string file = Path.Combine(registry, "LocalMachine", "software", "drabedex", "vokabeltrainer2", "values.xml");
+			return XElement.Load(file).Elements("value").Single(v => (string)v.Attribute("name") == "CostumerNo").Value;
 		}
 
 		private static string Run(string bin, string args, string input)
@@ -179,6 +196,7 @@ namespace VokabelTrainer.Tests
 			psi.RedirectStandardOutput = true;
 			psi.RedirectStandardError = true;
 			psi.StandardOutputEncoding = Encoding.UTF8;
+			psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
 			Process p = Process.Start(psi);
 			p.StandardInput.Write(input);
 			p.StandardInput.Close();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -32,15 +33,14 @@ namespace VokabelTrainer.Tests
 			Environment.CurrentDirectory = cwd;
 		}
 
-		string Sql(string sql)
+		string Sql(string sql, params object[] values)
 		{
-			return DalInstall.Sql(db, sql + ";");
+			return DalInstall.Sql(db, sql, values);
 		}
 
 		void Word(int user, string categorie, int tray, int hoursAgo)
 		{
-			Sql(string.Format("INSERT INTO TBL_VOKABEL (VOK_CATEGORIE, VOK_QUESTION, VOK_ANSWER, VOK_USR_OID, VOK_BAD_ANSWER, VOK_GOOD_ANSWER, "
-				+ "VOK_LAST_EDIT, VOK_TRAY) VALUES ('{0}', 'q', 'a', {1}, 0, 0, datetime('now', 'localtime', '-{2} hours'), {3})", categorie, user, hoursAgo, tray));
+			DalInstall.Word(db, user, categorie, "q", "a", tray, DateTime.Now.AddHours(-hoursAgo));
 		}
 
 		static void Call(object obj, string method)
@@ -93,7 +93,7 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void RemindsEachUserOfTheCategoriesWithDueWords()
 		{
-			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES ('anna'); INSERT INTO TBL_USER (USR_NAME) VALUES ('bert')");
+			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES (?), (?)", "anna", "bert");
 			Word(1, "A", 1, 0);
 			Word(1, "B", 2, 25);
 			Word(1, "C", 3, 72);
@@ -114,7 +114,7 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void UserNamedLikeTheSystemUserHearsOnlyOfOwnCategories()
 		{
-			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES ('anna'); INSERT INTO TBL_USER (USR_NAME) VALUES ('" + Environment.UserName + "')");
+			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES (?), (?)", "anna", Environment.UserName);
 			Word(1, "A", 1, 0);
 			Word(2, "R", 1, 0);
 			Word(2, "S", 1, 0);
@@ -128,17 +128,17 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void HourlyCheckRemindsOnlyWhenAnHourHasPassedAndStoresTheTime()
 		{
-			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES ('anna')");
+			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES (?)", "anna");
 			Word(1, "A", 1, 0);
 			Word(1, "B", 1, 0);
 			string early = DateTime.Now.AddMinutes(-59).ToString();
-			Sql("INSERT INTO TPL_PARAMETERS (PAR_KEY, PAR_VALUE) VALUES ('" + key + "', '" + early + "')");
+			Sql("INSERT INTO TPL_PARAMETERS (PAR_KEY, PAR_VALUE) VALUES (?, ?)", key, early);
 
 			VT2ReminderMain main = Hourly();
 			Assert.Empty(Answer(delegate { Call(main, "IsTimeForCheck"); }));
 			Assert.Equal(early, Sql("SELECT PAR_VALUE FROM TPL_PARAMETERS"));
 
-			Sql("UPDATE TPL_PARAMETERS SET PAR_VALUE = '" + DateTime.Now.AddMinutes(-61) + "'");
+			Sql("UPDATE TPL_PARAMETERS SET PAR_VALUE = ?", DateTime.Now.AddMinutes(-61).ToString());
 			main = Hourly();
 			Assert.Single(Answer(delegate { Call(main, "IsTimeForCheck"); }));
 			Assert.InRange(DateTime.Now - Convert.ToDateTime(Sql("SELECT PAR_VALUE FROM TPL_PARAMETERS")), TimeSpan.Zero, TimeSpan.FromMinutes(1));
@@ -153,11 +153,15 @@ namespace VokabelTrainer.Tests
 			Call(app, "SetDaily");
 			Call(app, "SetLastActionValue");
 
-			string shortcut = Encoding.Unicode.GetString(File.ReadAllBytes(link));
+			// a shell link: header size 0x4C and the shell link class id, then its strings in UTF-16
+			byte[] data = File.ReadAllBytes(link);
+			Assert.Equal(0x4C, BitConverter.ToInt32(data, 0));
+			Assert.Equal(new Guid("00021401-0000-0000-C000-000000000046"), new Guid(data.Skip(4).Take(16).ToArray()));
+			string shortcut = Encoding.Unicode.GetString(data);
 			Assert.Contains("Vokabel Trainer 2 Erinnerungstool.", shortcut);
 			Assert.Contains("PrilaTro.exe -d", shortcut);
 			Assert.Contains("VT2R.ico", shortcut);
-			Assert.InRange(DateTime.Now - Convert.ToDateTime(Sql("SELECT PAR_VALUE FROM TPL_PARAMETERS WHERE PAR_KEY = '" + key + "'")), TimeSpan.Zero, TimeSpan.FromMinutes(1));
+			Assert.InRange(DateTime.Now - Convert.ToDateTime(Sql("SELECT PAR_VALUE FROM TPL_PARAMETERS WHERE PAR_KEY = ?", key)), TimeSpan.Zero, TimeSpan.FromMinutes(1));
 
 			Call(app, "SetNever");
 			Assert.False(File.Exists(link));

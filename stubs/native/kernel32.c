@@ -11,16 +11,11 @@ int GetVolumeInformation(const char *rootPath, void *volumeName, int volumeNameS
 {
 	char path[4096] = "/";
 	struct statvfs st;
-	/* CharSet.Auto may arrive as UTF-16: keep the low bytes */
-	if (rootPath != NULL && rootPath[0] != 0 && rootPath[1] == 0) {
-		int i = 0;
-		for (; rootPath[2 * i] != 0 && i < 4095; i++) path[i] = rootPath[2 * i];
-		path[i] = 0;
-	} else if (rootPath != NULL && rootPath[0] != 0) {
+	if (rootPath != NULL && rootPath[0] != 0) {
 		strncpy(path, rootPath, sizeof(path) - 1);
 	}
 	if (path[0] != '/') strcpy(path, "/");
-	/* a path such as "/wo" (the first three characters of "/work/...") stands for "/" */
+	/* a path that is no folder (the caller passes the first three characters of its folder) stands for "/" */
 	if (statvfs(path, &st) != 0 && statvfs("/", &st) != 0) return 0;
 	*volumeSerialNumber = (int)st.f_fsid;
 	*maxComponentLength = (int)st.f_namemax;
