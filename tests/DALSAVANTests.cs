@@ -260,6 +260,17 @@ namespace VokabelTrainer.Tests
 		}
 
 		[Fact]
+		public void LanguageSwitchGivesTheRunningAppsStatisticAndGradeInTheNewLanguage()
+		{
+			DALSAVANApp app = DalInstall.Login(dir, "dal-english");
+			EAStatistic statistic = null;
+			app.OnStatistik += s => statistic = s;
+			app.SetLanguage("English");
+			app.ReadUserStatistik();
+			Assert.Equal("Right: 0 / Wrong: 0 / Grade: none", statistic.Now);
+		}
+
+		[Fact]
 		public void ExportImportAndPrintDocument()
 		{
 			DALSAVANApp app = DalInstall.Login(dir, User);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -189,6 +190,37 @@ namespace VokabelTrainer.Tests
 			}
 			Assert.True(Get<MenuItem>(frm, "mnuSoundAll").Checked);
 			Assert.False(Get<MenuItem>(frm, "mnuSoundError").Checked);
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void SupportWritesTheFileWithTheCustomerNumberAndAfterThreeCallsANotice()
+		{
+			frmMainVT frm = Window();
+			List<string> shown = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is frmSupport || f is NORRELIXTools.SelfMsgBox)
+					{
+						shown.Add(f is frmSupport ? f.Controls.Find("lblCustomerNo", true)[0].Text : f.GetType().Name);
+						f.Close();
+						break;
+					}
+			};
+			timer.Start();
+			for (int i = 0; i < 4; i++)
+				typeof(frmMainVT).GetMethod("btnSupport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+			timer.Stop();
+			Assert.Equal(4, shown.Count);
+			Assert.Equal("SelfMsgBox", shown[3]);
+			// "Kundennummer: <number>    (<file>)"
+			string number = Get<DALSAVANApp>(frm, "app").ReadCostumerNo();
+			Assert.StartsWith("Kundennummer: " + number + " ", shown[0]);
+			string file = shown[0].Substring(shown[0].IndexOf('(') + 1).TrimEnd(')');
+			Assert.Contains("KundenNr.: " + number, File.ReadAllText(file, System.Text.Encoding.Default));
 			frm.Dispose();
 		}
 	}

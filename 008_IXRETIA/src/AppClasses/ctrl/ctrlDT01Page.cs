@@ -239,7 +239,7 @@ namespace IXRETIA.AppClasses.ctrl
 
 		private void livPaths_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-			// The beep sounds only in the sound modes that allow announcements.
+			// The beep sounds only in the sound modes with error sounds.
 			if (app.SoundStatus == enmSoundStatus.OnlyError | app.SoundStatus == enmSoundStatus.PostiveError | app.SoundStatus == enmSoundStatus.NegativeError | app.SoundStatus == enmSoundStatus.AllSound)
 			{
 				Beeep.WindowsBeep(Beeep.BeepType.Information);
