@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DALSAVAN;
 using GalriNia;
@@ -19,6 +20,9 @@ namespace VokabelTrainer.Tests
 			return new DALSAVANApp(dir);
 		}
 
+		/// <summary>The text of the last message box a dialog showed.</summary>
+		static string message;
+
 		static DialogResult Enter(Form frm, string textBox, string text, string button)
 		{
 			frm.Show();
@@ -29,7 +33,7 @@ namespace VokabelTrainer.Tests
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is NORRELIXTools.SelfMsgBox) { f.Close(); break; }
+					if (f is NORRELIXTools.SelfMsgBox) { message = f.Controls.OfType<Label>().First().Text; f.Close(); break; }
 			};
 			timer.Start();
 			((Button)frm.Controls.Find(button, true)[0]).PerformClick();
@@ -68,6 +72,21 @@ namespace VokabelTrainer.Tests
 			// too short, no number, the right form with its check digit but another machine's serial
 			foreach (string code in new string[] { "12345", "ab34567890123", "1244567890123" })
 				Assert.NotEqual(DialogResult.OK, Enter(new frmInputCode(ref app), "txtCode", code, "btnOk"));
+		}
+
+		[Fact]
+		public void AddedDialogsShowTheirTextsInTheChosenLanguage()
+		{
+			string dir;
+			DALSAVANApp app = NewApp(out dir);
+			app.SetLanguage("English");
+			Enter(new frmInputCode(ref app), "txtCode", "12345", "btnOk");
+			Assert.Equal("The code you entered is not valid.", message);
+			File.WriteAllText(Path.Combine(dir, "file"), string.Empty);
+			Enter(new frmSaveData(ref app), "txtPath", Path.Combine(dir, "file"), "btnOk");
+			Assert.StartsWith("Your data could not be saved: ", message);
+			Assert.Equal("For the registration please give this customer number:", new frmRegistrion("1", ref app).Controls.Find("lblInfo", true)[0].Text);
+			Assert.StartsWith("Customer number: ", new IXRETIA.frmSupport(ref app).Controls.Find("lblCustomerNo", true)[0].Text);
 		}
 
 		[Fact]

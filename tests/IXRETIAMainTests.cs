@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using DALSAVAN;
 using IXRETIA;
+using IXRETIA.AppClasses;
+using Microsoft.Win32;
 using Xunit;
 
 namespace VokabelTrainer.Tests
@@ -221,6 +223,118 @@ namespace VokabelTrainer.Tests
 			Assert.StartsWith("Kundennummer: " + number + " ", shown[0]);
 			string file = shown[0].Substring(shown[0].IndexOf('(') + 1).TrimEnd(')');
 			Assert.Contains("KundenNr.: " + number, File.ReadAllText(file, System.Text.Encoding.Default));
+			frm.Dispose();
+		}
+
+		static string Db()
+		{
+			return Path.Combine(Application.StartupPath, "Data", "dbVT.dat");
+		}
+
+		[Fact]
+		public void ExpiredTrialEndsTheLoginWithTheExpiryDialog()
+		{
+			// Trial dates that no longer hold (over, or tampered with) make the version unknow.
+			RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\DrabeDex\VokabelTrainer2");
+			object loadIn = key.GetValue("LoadInVT2");
+			key.SetValue("LoadInVT2", "0");
+			bool shown = false;
+			System.Threading.Timer closer = new System.Threading.Timer(delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is frmDaysToOverstep) { shown = true; f.Invoke((MethodInvoker)f.Close); break; }
+			}, null, 500, 500);
+			try
+			{
+				object login = Activator.CreateInstance(typeof(frmMainVT).Assembly.GetType("IXRETIA.CLogin"), true);
+				Assert.Equal(2, login.GetType().GetMethod("Login", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null));
+				Assert.True(shown);
+			}
+			finally
+			{
+				closer.Dispose();
+				key.SetValue("LoadInVT2", loadIn);
+			}
+		}
+
+		[Fact]
+		public void UserSwitchStartsTheNextUserWithNothingLoaded()
+		{
+			frmMainVT frm = Window("E|house|Haus");
+			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
+			string next = Guid.NewGuid().ToString("N");
+			app.LogNewUser(next, "pw");
+			Check(frm, "E");
+			Click(frm, "btnLoadCategorie_Click");
+			TextBox question = Get<TextBox>(frm, "txtShowQuestion");
+			Assert.Equal("house", question.Text);
+			Timer timer = new Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is frmUserLogin)
+					{
+						foreach (ListViewItem item in ((ListView)f.Controls.Find("livUsers", true)[0]).Items)
+							item.Selected = item.Text == next;
+						f.Controls.Find("Password", true)[0].Text = "pw";
+						((Button)f.Controls.Find("btnLoadUser", true)[0]).PerformClick();
+						break;
+					}
+			};
+			timer.Start();
+			Click(frm, "btnUser_Click");
+			timer.Stop();
+			Assert.Equal(app.GetUserOid(next), frm.UserOID);
+			Assert.Equal(app.MultiLanguage["57"], question.Text);
+			Assert.Equal(0, Get<int>(frm, "VOK_OID"));
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void TrainingOnTwoCategoriesAsksTheirWordsAndWritesNothing()
+		{
+			frmMainVT frm = Window("A|house|Haus", "B|dog|Hund");
+			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
+			foreach (ListViewItem item in Get<ListView>(frm, "livCategories").Items)
+				item.Checked = item.Text == "A" || item.Text == "B";
+			Click(frm, "btnLoadCategorie_Click");
+			Click(frm, "btnTraining_Click");
+			Assert.Equal(app.MultiLanguage["25"].ToString().Replace("{0}", "2"), Get<Label>(frm, "lblCountLoadedVokabel").Text);
+			string trained = Get<TextBox>(frm, "txtShowQuestion").Text;
+			Answer(frm, trained == "house" ? "Haus" : "Hund");
+			Click(frm, "btnTraining_Click");
+			// a normal answer afterwards writes its own word and answer only
+			Check(frm, trained == "house" ? "B" : "A");
+			Click(frm, "btnLoadCategorie_Click");
+			Answer(frm, trained == "house" ? "Hund" : "Haus");
+			Assert.Equal("0", DalInstall.Sql(Db(), "SELECT VOK_GOOD_ANSWER FROM TBL_VOKABEL WHERE VOK_USR_OID = ? AND VOK_QUESTION = ?", frm.UserOID, trained));
+			Assert.Equal("1", DalInstall.Sql(Db(), "SELECT SUM(STA_GOOD_ANSWER) FROM TBL_STATISTIC WHERE STA_USR_OID = ?", frm.UserOID));
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void ResetTray7StoresTheMoveToTray6()
+		{
+			frmMainVT frm = Window("S|moon|Mond");
+			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
+			DalInstall.Word(Db(), frm.UserOID, "S", "sun", "Sonne", 7, DateTime.Now);
+			app.ReadUsersVokabelsFormDatabase(frm.UserOID);
+			Check(frm, "S");
+			Click(frm, "btnLoadCategorie_Click");
+			Click(frm, "btnResetTray7_Click");
+			Assert.Equal("6", DalInstall.Sql(Db(), "SELECT VOK_TRAY FROM TBL_VOKABEL WHERE VOK_USR_OID = ? AND VOK_QUESTION = ?", frm.UserOID, "sun"));
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void BothTurnedBoxesShowTheOneSetting()
+		{
+			frmMainVT frm = Window();
+			Get<CheckBox>(frm, "TurnedQuestionAnswer_Multi").Checked = true;
+			Assert.True(Get<CheckBox>(frm, "TurnedQuestionAnswer").Checked);
+			Get<CheckBox>(frm, "TurnedQuestionAnswer").Checked = false;
+			Assert.False(Get<CheckBox>(frm, "TurnedQuestionAnswer_Multi").Checked);
 			frm.Dispose();
 		}
 	}

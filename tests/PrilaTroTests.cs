@@ -126,6 +126,14 @@ namespace VokabelTrainer.Tests
 		}
 
 		[Fact]
+		public void OneDueCategoryIsNamedAlone()
+		{
+			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES (?)", "anna");
+			Word(1, "A", 1, 0);
+			Assert.Equal(new[] { " Hallo anna, du musst in folgenden Kategorien / Units üben: A." }, Answer(delegate { new VT2Reminder(); }));
+		}
+
+		[Fact]
 		public void HourlyCheckRemindsOnlyWhenAnHourHasPassedAndStoresTheTime()
 		{
 			Sql("INSERT INTO TBL_USER (USR_NAME) VALUES (?)", "anna");

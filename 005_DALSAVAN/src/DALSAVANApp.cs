@@ -907,6 +907,8 @@ namespace DALSAVAN
 						{
 							rowVokabel["VOK_TRAY"] = 6;
 						}
+						if(!this.TrainingModus)
+							this.da.Update(this.dtVokabels);
 					}
 				}
 

@@ -143,13 +143,16 @@ namespace PrilaTro
           foreach (string key in trained.Keys)
             message += key + @" / ";
 
-          // Builds the "A, B und C" style ending: with " A / B / " the trailing separator is cut
+          // Builds the "A / B und C" style ending: with " A / B / " the trailing separator is cut
           // and a period added, giving " A / B."; "und" is then inserted before the last slash and
-          // that slash removed, giving " A und B.". With a single category no slash remains, so
-          // LastIndexOf returns -1 and Insert throws.
+          // that slash removed, giving " A und B.". A single category has no slash of its own left
+          // (the last one is that of "Kategorien / Units"), so it ends with " A.".
           message = message.Substring(0, message.LastIndexOf(@"/") - 1) + ".";
-          message = message.Insert(message.LastIndexOf(@"/"), "und");
-          message = message.Remove(message.LastIndexOf(@"/"), 1);
+          if (trained.Count > 1)
+          {
+            message = message.Insert(message.LastIndexOf(@"/"), "und");
+            message = message.Remove(message.LastIndexOf(@"/"), 1);
+          }
         }
 
         if (message != string.Empty)

@@ -516,6 +516,8 @@ namespace IXRETIA
             Application.DoEvents();
             FillListCategorie();
             app.ReadUsersVokabelsFormDatabase(this.UserOID);
+            // Nothing of the previous user's exercise stays loaded.
+            SetResetApp();
             this.ResetButtons();
             this.setBtnVokabelnUeben();
             this.panVokabelnTrained.Visible = true;

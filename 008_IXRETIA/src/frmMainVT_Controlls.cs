@@ -105,6 +105,15 @@ namespace IXRETIA
 		private void TurnedQuestionAnswer_CheckedChanged(object sender, System.EventArgs e)
 		{
 			turned = ((CheckBox)sender).Checked;
+			// Both boxes show the one setting; the other box's change comes back here once.
+			foreach (CheckBox box in new CheckBox[] { TurnedQuestionAnswer, TurnedQuestionAnswer_Multi })
+			{
+				if (box.Checked != turned)
+				{
+					box.Checked = turned;
+					return;
+				}
+			}
 			if (nextAction == enmNextAction.CheckAnswer && VOK_OID != 0)
 				NextQuestion();
 		}
@@ -568,17 +577,18 @@ namespace IXRETIA
 			btnTraining.Image = LoadImage("F-I31.ico");
 			MoveButtonToLeft();
 			app.TrainingModus = false;
+			// Training wrote nothing: the words and the statistic come back as the database holds them.
+			app.ReadUsersVokabelsFormDatabase(this.UserOID);
+			app.ReadUserStatistik();
 			SetResetApp();
 		}
 
 		private void TrainingON()
 		{
-			// TrainingModus is set before the category is loaded. The category name is taken from
-			// the text of lblCategorieInfo.
+			// TrainingModus is set before the category is loaded. The categories are those the
+			// practice loaded (app.ChosenCategorie).
 			app.TrainingModus = true;
 			btnTraining.Image = LoadImage("F-I31-on.ico");
-			string categorie = lblCategorieInfo.Text;
-			app.ChosenCategorie = categorie;
 			app.ReadVokabelTrainingCategorie(app.ChosenCategorie);
 			startExercise();
 		}
@@ -904,10 +914,10 @@ namespace IXRETIA
 			// The dialog ran on a pool thread: its WinForms context must not stay behind there for
 			// later pool work (the web client of the update check would wait on it for ever).
 			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-			// DialogResult.Retry returns 2, but only after the remaining-days dialog has been
-			// shown. EndInvoke blocks until that dialog closes. DialogResult.OK returns 1. Any
-			// other result returns 0.
-			if (dlgRes == DialogResult.Retry)
+			// DialogResult.Abort (the trial is over) returns 2, but only after the remaining-days
+			// dialog has been shown. EndInvoke blocks until that dialog closes. DialogResult.OK
+			// returns 1. Any other result returns 0.
+			if (dlgRes == DialogResult.Abort)
 			{
 				CDaysToOverstep days = new CDaysToOverstep();
 				DaysToOverserstep daysDelegate = new DaysToOverserstep(days.DaysToOverstep);

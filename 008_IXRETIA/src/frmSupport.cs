@@ -26,7 +26,7 @@ namespace IXRETIA
 			InitializeComponent();
 			SetLanguageOnControllText();
 			FileInfo supportFile = new DALSAVAN.Support.Support().GetSupportFile(app.RunPathUI);
-			lblCustomerNo.Text = "Kundennummer: " + app.ReadCostumerNo() + "    (" + supportFile.FullName + ")";
+			lblCustomerNo.Text = app.MultiLanguage["457"].ToString() + " " + app.ReadCostumerNo() + "    (" + supportFile.FullName + ")";
 			txtSupport.Text = File.ReadAllText(supportFile.FullName, Encoding.Default);
 		}
 

@@ -128,7 +128,7 @@ namespace IXRETIA.AppClasses
 				this.Close();
 				return;
 			}
-			SelfMsgBox smb = new SelfMsgBox("Der eingegebene Code ist nicht gültig.", app.MultiLanguage["277"].ToString(),
+			SelfMsgBox smb = new SelfMsgBox(app.MultiLanguage["454"].ToString(), app.MultiLanguage["277"].ToString(),
 											Buttons.OK, Icons.Stop, app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
 											app.MultiLanguage["273"].ToString(), app.MultiLanguage["276"].ToString());
 			smb.ShowDialog();

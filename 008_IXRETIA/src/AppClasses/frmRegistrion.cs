@@ -101,6 +101,7 @@ namespace IXRETIA.AppClasses
 			{
 				this.SuspendLayout();
 				this.Text = app.MultiLanguage["114"].ToString();
+				this.lblInfo.Text = app.MultiLanguage["458"].ToString();
 				this.btnOk.Text = app.MultiLanguage["276"].ToString();
 			}
 			catch (Exception ex)

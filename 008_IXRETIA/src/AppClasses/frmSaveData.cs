@@ -150,14 +150,14 @@ namespace IXRETIA.AppClasses
 				string copy = txtPath.Text.Trim() + @"\dbVT.dat";
 				File.Copy(app.RunPathUI + @"\Data\dbVT.dat", copy, true);
 				RarLib rar = new RarLib();
-				text = "Deine Daten wurden gesichert: " + rar.ZipFile(copy);
+				text = app.MultiLanguage["455"].ToString() + " " + rar.ZipFile(copy);
 				File.Delete(copy);
 				saved = true;
 			}
 			catch (Exception ex)
 			{
 				app.ErrorHandler(ex);
-				text = "Deine Daten konnten nicht gesichert werden: " + ex.Message;
+				text = app.MultiLanguage["456"].ToString() + " " + ex.Message;
 			}
 			SelfMsgBox msgbox = new SelfMsgBox(text, app.MultiLanguage["280"].ToString(), Buttons.OK, Icons.Information,
 									app.MultiLanguage["275"].ToString(), app.MultiLanguage["274"].ToString(),
