@@ -36,11 +36,9 @@ namespace VokabelTrainer.Tests
 		}
 	}
 
-	/// <summary>A temporary install folder (copy of bin/Data and bin/Language) on a fresh trial.</summary>
+	/// <summary>A temporary install folder (copy of bin/Data and bin/Language); the trial is fresh in the tests' own registry.</summary>
 	internal static class DalInstall
 	{
-		private static bool fresh;
-
 		public static void FreshRegistry()
 		{
 			Registry.LocalMachine.DeleteSubKeyTree(@"Software\DrabeDex\VokabelTrainer2", false);
@@ -49,12 +47,6 @@ namespace VokabelTrainer.Tests
 
 		public static string Folder()
 		{
-			lock (typeof(DalInstall))
-			{
-				if (!fresh)
-					FreshRegistry();
-				fresh = true;
-			}
 			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
 			string dir = Path.Combine(Path.GetTempPath(), "dal-" + Guid.NewGuid().ToString("N"));
 			foreach (string sub in new[] { "Data", "Language" })
@@ -88,7 +80,7 @@ namespace VokabelTrainer.Tests
 			return list;
 		}
 
-		/// <summary>One statement on the database file through the OLE DB stand-in, its values as ? parameters; the first value it selects.</summary>
+		/// <summary>SQL on the database file through the OLE DB stand-in, its values as ? parameters; the first value it selects.</summary>
 		public static string Sql(string file, string sql, params object[] values)
 		{
 			OleDbConnection con = new OleDbConnection("Data Source=" + file);
