@@ -234,7 +234,8 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void ExpiredTrialEndsTheLoginWithTheExpiryDialog()
 		{
-			// Trial dates that no longer hold (over, or tampered with) make the version unknow.
+			// The install's trial (fresh on a first start), then dates that no longer hold make the version unknow.
+			new DALSAVANApp(Application.StartupPath);
 			RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\DrabeDex\VokabelTrainer2");
 			object loadIn = key.GetValue("LoadInVT2");
 			key.SetValue("LoadInVT2", "0");

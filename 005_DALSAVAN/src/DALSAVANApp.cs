@@ -1387,10 +1387,19 @@ namespace DALSAVAN
 			set{this._update = value;}
 		}//Update
 		private bool _trainingModus = false;
+		private System.Collections.Hashtable BackupVokJetAnswerCount = new System.Collections.Hashtable();
 		public bool TrainingModus
 		{
 			get{ return this._trainingModus;}
-			set{ this._trainingModus = value;}
+			set
+			{
+				// Training leaves the right answers in a row of the tray-1 words as they were before it.
+				if(this._trainingModus == false && value == true)
+					this.BackupVokJetAnswerCount = (System.Collections.Hashtable)this.VokJetAnswerCount.Clone();
+				else if(this._trainingModus == true && value == false)
+					this.VokJetAnswerCount = this.BackupVokJetAnswerCount;
+				this._trainingModus = value;
+			}
 		}//TrainingModus
 		private char _CommentChar = '~';
 		private string Installpath = string.Empty;

@@ -504,6 +504,9 @@ namespace IXRETIA
 
         private void btnUser_Click(object sender, System.EventArgs e)
         {
+            // A user switch ends the training, as the next user starts like after the first login.
+            if (app.TrainingModus)
+                TrainingOFF();
             MoveButtonToLeft();
             this.ResetButtons();
             btnUser.Enabled = false;

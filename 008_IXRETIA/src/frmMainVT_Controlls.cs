@@ -952,6 +952,8 @@ namespace IXRETIA
 		{
 			AppClasses.frmDaysToOverstep days = new AppClasses.frmDaysToOverstep();
 			days.ShowDialog();
+			// This runs on a pool thread too (CLogin.Login): its WinForms context goes with the dialog.
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 		}
 
 		public CDaysToOverstep()

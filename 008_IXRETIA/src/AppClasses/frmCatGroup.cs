@@ -198,6 +198,8 @@ namespace IXRETIA.AppClasses
 			{
 				this.SuspendLayout();
 				this.Text = app.MultiLanguage["420"].ToString();
+				this.btnNew.Text = app.MultiLanguage["12"].ToString();
+				this.btnRemove.Text = app.MultiLanguage["13"].ToString();
 				this.btnOk.Text = app.MultiLanguage["276"].ToString();
 			}
 			catch (Exception ex)

@@ -176,6 +176,7 @@ namespace IXRETIA.AppClasses
 			{
 				this.SuspendLayout();
 				this.Text = app.MultiLanguage["412"].ToString();
+				this.lblPath.Text = app.MultiLanguage["459"].ToString();
 				this.btnOk.Text = app.MultiLanguage["276"].ToString();
 				this.btnCancel.Text = app.MultiLanguage["275"].ToString();
 			}
