@@ -259,16 +259,18 @@ namespace VokabelTrainer.Tests
 		}
 
 		[Fact]
-		public void UserSwitchStartsTheNextUserWithNothingLoaded()
+		public void UserSwitchStartsTheNextUserWithNothingLoadedAndTrainingOff()
 		{
 			frmMainVT frm = Window("E|house|Haus");
 			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
 			string next = Guid.NewGuid().ToString("N");
 			app.LogNewUser(next, "pw");
+			DalInstall.Word(Db(), app.GetUserOid(next), "F", "chat", "Katze", 1, DateTime.Now);
 			Check(frm, "E");
 			Click(frm, "btnLoadCategorie_Click");
 			TextBox question = Get<TextBox>(frm, "txtShowQuestion");
 			Assert.Equal("house", question.Text);
+			Click(frm, "btnTraining_Click");
 			Timer timer = new Timer();
 			timer.Interval = 300;
 			timer.Tick += delegate
@@ -289,6 +291,11 @@ namespace VokabelTrainer.Tests
 			Assert.Equal(app.GetUserOid(next), frm.UserOID);
 			Assert.Equal(app.MultiLanguage["57"], question.Text);
 			Assert.Equal(0, Get<int>(frm, "VOK_OID"));
+			// the next user's answers are stored
+			Check(frm, "F");
+			Click(frm, "btnLoadCategorie_Click");
+			Answer(frm, "Hund");
+			Assert.Equal("1", DalInstall.Sql(Db(), "SELECT VOK_BAD_ANSWER FROM TBL_VOKABEL WHERE VOK_USR_OID = ?", frm.UserOID));
 			frm.Dispose();
 		}
 
@@ -311,6 +318,24 @@ namespace VokabelTrainer.Tests
 			Answer(frm, trained == "house" ? "Hund" : "Haus");
 			Assert.Equal("0", DalInstall.Sql(Db(), "SELECT VOK_GOOD_ANSWER FROM TBL_VOKABEL WHERE VOK_USR_OID = ? AND VOK_QUESTION = ?", frm.UserOID, trained));
 			Assert.Equal("1", DalInstall.Sql(Db(), "SELECT SUM(STA_GOOD_ANSWER) FROM TBL_STATISTIC WHERE STA_USR_OID = ?", frm.UserOID));
+			frm.Dispose();
+		}
+
+		[Fact]
+		public void TrainingLeavesANewWordNeedingThreeRightAnswers()
+		{
+			frmMainVT frm = Window("H|dog|Hund");
+			Check(frm, "H");
+			Click(frm, "btnLoadCategorie_Click");
+			Click(frm, "btnTraining_Click");
+			Answer(frm, "Hund");
+			Answer(frm, string.Empty);
+			Answer(frm, "Hund");
+			Click(frm, "btnTraining_Click");
+			Check(frm, "H");
+			Click(frm, "btnLoadCategorie_Click");
+			Answer(frm, "Hund");
+			Assert.Equal("1", DalInstall.Sql(Db(), "SELECT VOK_TRAY FROM TBL_VOKABEL WHERE VOK_USR_OID = ?", frm.UserOID));
 			frm.Dispose();
 		}
 
