@@ -87,6 +87,8 @@ namespace VokabelTrainer.Tests
 			Assert.StartsWith("Your data could not be saved: ", message);
 			Assert.Equal("For the registration please give this customer number:", new frmRegistrion("1", ref app).Controls.Find("lblInfo", true)[0].Text);
 			Assert.StartsWith("Customer number: ", new IXRETIA.frmSupport(ref app).Controls.Find("lblCustomerNo", true)[0].Text);
+			Assert.Equal("Backup folder:", new frmSaveData(ref app).Controls.Find("lblPath", true)[0].Text);
+			Assert.Equal("Delete", new frmCatGroup(ref app).Controls.Find("btnRemove", true)[0].Text);
 		}
 
 		[Fact]
