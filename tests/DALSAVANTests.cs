@@ -26,13 +26,26 @@ namespace VokabelTrainer.Tests
 	/// <summary>
 	/// Mono keeps the machine registry in the folder that MONO_REGISTRY_PATH names: the test process, and the
 	/// support tool it starts, get a temporary one before the first registry access, so an install's trial stays.
+	/// It and every other temporary file of the tests lie in Root, which goes when the tests end, as does what the
+	/// program writes beside itself (Application.StartupPath, here the test host's folder).
 	/// </summary>
 	internal static class TestRegistry
 	{
+		internal static readonly string Root = Path.Combine(Path.GetTempPath(), "vt-tests-" + Guid.NewGuid().ToString("N"));
+
 		[System.Runtime.CompilerServices.ModuleInitializer]
 		internal static void Init()
 		{
-			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "vt-registry-" + Guid.NewGuid().ToString("N")));
+			Directory.CreateDirectory(Root);
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
+			AppDomain.CurrentDomain.DomainUnload += delegate
+			{
+				Directory.Delete(Root, true);
+				foreach (string sub in new[] { "Data", "Language", "Log" })
+					if (Directory.Exists(Path.Combine(Application.StartupPath, sub)))
+						Directory.Delete(Path.Combine(Application.StartupPath, sub), true);
+				File.Delete(Path.Combine(Application.StartupPath, "Support.txt"));
+			};
 		}
 	}
 
@@ -48,7 +61,7 @@ namespace VokabelTrainer.Tests
 		public static string Folder()
 		{
 			string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin");
-			string dir = Path.Combine(Path.GetTempPath(), "dal-" + Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(TestRegistry.Root, "dal-" + Guid.NewGuid().ToString("N"));
 			foreach (string sub in new[] { "Data", "Language" })
 			{
 				Directory.CreateDirectory(Path.Combine(dir, sub));

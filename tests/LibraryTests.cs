@@ -77,7 +77,7 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void CyriMexSendsAndRetriesTransientReplies()
 		{
-			string file = Path.GetTempFileName();
+			string file = Path.Combine(TestRegistry.Root, "list.csv");
 			File.WriteAllText(file, "Anhang");
 			TcpListener listener; Func<int> sessions;
 			StringBuilder received = SmtpServer(2, out listener, out sessions);
@@ -105,7 +105,7 @@ namespace VokabelTrainer.Tests
 		[Fact]
 		public void GalriNiaZipsWithPasswordAndUnzipsInPlace()
 		{
-			string file = Path.GetTempFileName();
+			string file = Path.Combine(TestRegistry.Root, "dbVT.dat");
 			File.WriteAllText(file, "Vokabeln Vokabeln Vokabeln");
 			RarLib rar = new RarLib();
 			rar.Password = "geheim";
@@ -179,7 +179,7 @@ namespace VokabelTrainer.Tests
 		}
 
 		/// <summary>The tool's registry, a folder of its own: this process keeps the keys it has read in memory.</summary>
-		private static readonly string registry = Path.Combine(Path.GetTempPath(), "vt-registry-" + Guid.NewGuid().ToString("N"));
+		private static readonly string registry = Path.Combine(TestRegistry.Root, "tool-registry");
 
 		/// <summary>The value under the main program's key (DALSAVAN.RegCheck.RCMain), as Mono stores it.</summary>
 		private static string CostumerNo()
