@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -157,6 +158,78 @@ namespace VokabelTrainer.Tests
 			doc.PrintController = preview;
 			doc.Print();
 			Assert.Equal(3, preview.GetPreviewPageInfo().Length);
+			// a preview the user closed is shown again
+			System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.PrintPreviewDialog>().Single().Close();
+			print.ShowPrint();
+			Assert.Null(error);
+			System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.PrintPreviewDialog>().Single().Close();
+		}
+
+		[Fact]
+		public void LorsaLioWrapsWideRowsAndColumnsInAnyCultureAndPrintsThemAgainTheSame()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			try
+			{
+				string wide = "Zeile" + string.Concat(Enumerable.Repeat(" Wort", 40));
+				NORRELIXDocument doc = new NORRELIXDocument("5");
+				doc.HaederRow.Text = wide;
+				doc.FooterRow.Text = wide;
+				string[] texts = { wide, "Groß", "klein", "|Antwort", "kurz|ab " + new string('x', 55) };
+				float[] sizes = { 10, 28, 8, 10, 10 };
+				for (int i = 0; i < texts.Length; i++)
+				{
+					doc.TextRows[i] = new NORRELIXText();
+					doc.TextRows[i].Text = texts[i];
+					doc.TextRows[i].Font = new Font("Arial", sizes[i]);
+					if (i > 2)
+					{
+						doc.TextRows[i].ColumnSize = "5|5";
+						doc.TextRows[i].ColumnPos = "|";
+					}
+				}
+				NORRELIXMultiPagePrint print = new NORRELIXMultiPagePrint();
+				Exception error = null;
+				print.OnTraceHandler += a => error = a.Ex;
+				print.Doc = doc;
+				print.ShowPrint();
+				for (int pass = 0; pass < 2; pass++)
+				{
+					PreviewPrintController preview = new PreviewPrintController();
+					doc.PrintController = preview;
+					doc.Print();
+					Assert.Null(error);
+					Bitmap page = (Bitmap)preview.GetPreviewPageInfo().Single().Image;
+					// left half: three lines of the wide row, the large and the small row apart, "kurz";
+					// right half: the wide row's two full lines, then from the middle "Antwort", "ab" and
+					// the long word on two lines
+					Assert.Equal(new[] { 6, 6 }, new[] { InkLines(page, 100, 413), InkLines(page, 414, 727) });
+					Assert.Equal(new[] { wide, wide, wide }, new[] { doc.HaederRow.Text, doc.TextRows[0].Text, doc.FooterRow.Text });
+				}
+				System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.PrintPreviewDialog>().Single().Close();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		/// <summary>The lines of ink between two x positions of an A4 preview page, within its margins.</summary>
+		private static int InkLines(Bitmap page, int left, int right)
+		{
+			int lines = 0;
+			bool ink = false;
+			for (int y = 100; y < 1069; y++)
+			{
+				bool row = false;
+				for (int x = left; x < right && !row; x++)
+					row = page.GetPixel(x, y).GetBrightness() < 0.5;
+				if (row && !ink)
+					lines++;
+				ink = row;
+			}
+			return lines;
 		}
 
 		[Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -35,6 +37,11 @@ namespace LorsaLio
 		
 		private PrintPreviewDialog dlgPreview = new PrintPreviewDialog();
 		private float x=0,y=0;
+		/// <summary>
+		/// The full text of each row that is being printed in pieces, put back once its last piece
+		/// is printed, so a later preview or print shows the whole row again.
+		/// </summary>
+		private Hashtable orgTexts = new Hashtable();
 		
 		public NORRELIXMultiPagePrint() {
 			}
@@ -65,6 +72,9 @@ namespace LorsaLio
 		public void ShowPrint(){
 			Printing();
 			try { 
+				// a preview the user closed is disposed, so a new one is shown
+				if (dlgPreview.IsDisposed)
+					dlgPreview = new PrintPreviewDialog();
 				// appication icon
 				dlgPreview.Icon = new System.Drawing.Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("LorsaLio.img.show.ico"));
 				dlgPreview.Document = doc;
@@ -95,7 +105,6 @@ namespace LorsaLio
 		/// </summary>
 		private string CheckLength(ref string text, Font font, enmPos pos, PrintPageEventArgs e, string split) {
 			string buffer = string.Empty;
-			Form frmEmpty = new Form();
 			bool retBool = true;
 			
 			while (retBool) {
@@ -109,7 +118,7 @@ namespace LorsaLio
 				if ( 
 				    		Convert.ToSingle(e.MarginBounds.Width) 
 				    		* Convert.ToSingle(split) 
-				    		<= (int)frmEmpty.CreateGraphics().MeasureString(buffer, font).Width ) {
+				    		<= (int)e.Graphics.MeasureString(buffer, font).Width ) {
 					retBool = false;
 				}
 			}
@@ -139,7 +148,6 @@ namespace LorsaLio
 		/// </summary>
 		private string CheckLength(ref NORRELIXText text, PrintPageEventArgs e) {
 			string buffer = string.Empty;
-			Form frmEmpty = new Form();
 			bool retBool = true;
 			
 			while (retBool) {
@@ -147,7 +155,7 @@ namespace LorsaLio
 				text.Text = text.Text.Remove(0, 1);
 
 				if ( e.MarginBounds.Width 
-				    		<= (int)frmEmpty.CreateGraphics().MeasureString(buffer, text.Font).Width ) {
+				    		<= (int)e.Graphics.MeasureString(buffer, text.Font).Width ) {
 					retBool=false;
 				}
 			}
@@ -175,10 +183,11 @@ namespace LorsaLio
 		/// </summary>
 		private bool Print(NORRELIXText text, PrintPageEventArgs e, float x, float y) {
 			try {
-				Form frm = new Form();
-				int lengthText = (int)frm.CreateGraphics().MeasureString(text.Text, text.Font).Width;
+				int lengthText = (int)e.Graphics.MeasureString(text.Text, text.Font).Width;
 
 				if (e.MarginBounds.Width < lengthText) {
+					if (!orgTexts.Contains(text))
+						orgTexts.Add(text, text.Text);
 					while (e.MarginBounds.Width < lengthText) {
 						// CheckLength takes the leading piece off text.Text, so each pass prints
 						// the next part of the row.
@@ -187,19 +196,21 @@ namespace LorsaLio
 						
 						if (text.Pos != enmPos.left) {
 							xOffset = e.MarginBounds.Width 
-								- frm.CreateGraphics().MeasureString(width, text.Font).Width;
+								- e.Graphics.MeasureString(width, text.Font).Width;
 							if (text.Pos == enmPos.center) {
 								xOffset /= 2;
 							}
 						}
 						e.Graphics.DrawString(width, text.Font, Brushes.Black, x+xOffset, y);
 						
-						// This returns false while space remains on the page, so the caller does
-						// not advance Offset and the rest of the row is printed again from the
-						// next line.
-						if (y+text.Font.GetHeight(e.Graphics) < e.MarginBounds.Bottom) {
+						// A body row returns false, so the caller does not advance Offset and the
+						// rest of the row is printed from the next line, on the next page if this
+						// one is full. Header and footer print all their pieces here, one a line.
+						if (y >= e.MarginBounds.Top && y+text.Font.GetHeight(e.Graphics) < e.MarginBounds.Bottom) {
 							return false;
 						}
+						y += text.Font.GetHeight(e.Graphics);
+						lengthText = (int)e.Graphics.MeasureString(text.Text, text.Font).Width;
 					}	
 				}
 				if (e.MarginBounds.Width >= lengthText) {
@@ -208,7 +219,7 @@ namespace LorsaLio
 					if (text.Pos != enmPos.left) {
 						text.Text = text.Text.Trim();
 						xOffset = e.MarginBounds.Width 
-						- frm.CreateGraphics().MeasureString(text.Text, text.Font).Width;
+						- e.Graphics.MeasureString(text.Text, text.Font).Width;
 						
 						if (text.Pos == enmPos.center) {
 							xOffset /= 2;
@@ -216,6 +227,10 @@ namespace LorsaLio
 					}
 					e.Graphics.DrawString(text.Text, text.Font, Brushes.Black, x+xOffset, y);
 					text.Text = text.Text.Trim();
+					if (orgTexts.Contains(text)) {
+						text.Text = (string)orgTexts[text];
+						orgTexts.Remove(text);
+					}
 				}
 			} catch (Exception ex) {
 				args.Ex=ex;
@@ -230,7 +245,6 @@ namespace LorsaLio
 		/// </summary>
 		private bool Print(NORRELIXText text, PrintPageEventArgs e, float x, ref float y, string[] split) {
 			try {
-				Form frm = new Form();
 				
 				float _tmpY = y;
 				float _maxReach = y;
@@ -240,35 +254,38 @@ namespace LorsaLio
 				string[] tmpStrings = text.Text.Split(text.SpliterChar);
 				string[] strAign = text.ColumnPos.Split(text.SpliterChar);
 				for (int i = 0; i < split.Length; i ++) {
+					// calculate string length (all columns)
+					split[i] = "0" + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + split[i];
 					
 					if (tmpStrings[i] != string.Empty) {
-						int lengthText = (int)frm.CreateGraphics().MeasureString(tmpStrings[i], text.Font).Width;
+						int lengthText = (int)e.Graphics.MeasureString(tmpStrings[i], text.Font).Width;
 						
 						
-						// calculate string length (all columns)
-						split[i] = "0," + split[i];
 						y = _tmpY;
-						// The column share becomes "0,<n>", so "25" reads as 0.25 of the margin
-						// width; this relies on a culture whose decimal separator is a comma.
+						// The column share becomes "0<decimal separator><n>", so "25" reads as 0.25
+						// of the margin width in any culture.
 						// Example: 900 px of text in a 0.25 column of a 600 px margin gives
 						// 900/150 + 0.5 = 6.5, which rounds to 6 lines.
 						float tmpRowLength = Convert.ToInt32(Convert.ToSingle(lengthText) / (Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) +.5);
 						if (tmpRowLength < 1)
 							tmpRowLength = 1;
-						// calculate text rows (one and more)
-						NORRELIXToPrintedRows rowPrint = new NORRELIXToPrintedRows(Convert.ToInt32(tmpRowLength));
+						// calculate text rows (one and more): word wrap may need more lines than
+						// the estimate, and each line takes at least one character
+						NORRELIXToPrintedRows rowPrint = new NORRELIXToPrintedRows(tmpStrings[i].Length);
 						rowPrint.ColumnAligan = text.Pos;
 						rowPrint.ColumnFont = text.Font;
 						rowPrint.ColumnId = i;
 						rowPrint.ColumnY[0] = y;
 						// origin alignment
 						int srow = 0;
-						for (int row = 0; row < rowPrint.ColumnTextRow.Length; row ++) {
+						for (int row = 0; tmpStrings[i] != string.Empty; row ++) {
 							string strPrint = string.Empty;
 							if (Convert.ToSingle(lengthText) > Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) {
 								strPrint = CheckLength(ref tmpStrings[i], text.Font, text.Pos, e, split[i]);
-							} else
+							} else {
 								strPrint = tmpStrings[i];
+								tmpStrings[i] = string.Empty;
+							}
 							float xOffset = 0;
 										
 							// alignment
@@ -277,7 +294,7 @@ namespace LorsaLio
 								// A non-empty ColumnPos entry triggers offset alignment; "^"
 								// centres the text, and any other non-empty value right-aligns it.
 								xOffset = Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])
-									- frm.CreateGraphics().MeasureString(strPrint, text.Font).Width;
+									- e.Graphics.MeasureString(strPrint, text.Font).Width;
 						
 								if (text.Pos == enmPos.center	|| strAign[i] == "^") {
 									xOffset /= 2;
@@ -293,7 +310,7 @@ namespace LorsaLio
 							if (y>_maxReach)
 								_maxReach=y;
 							srow++;
-							lengthText = (int)frm.CreateGraphics().MeasureString(tmpStrings[i], text.Font).Width;
+							lengthText = (int)e.Graphics.MeasureString(tmpStrings[i], text.Font).Width;
 						}
 						
 						for (int row = 0; row < rowPrint.ColumnTextRow.Length; row ++) {				
@@ -303,8 +320,8 @@ namespace LorsaLio
 						                      rowPrint.ColumnX[row],
 						                      rowPrint.ColumnY[row]);
 						}
-						x+=e.MarginBounds.Width*Convert.ToSingle(split[i]);
 					}
+					x+=e.MarginBounds.Width*Convert.ToSingle(split[i]);
 				}
 				// y ends at the bottom of the tallest column, so the next row starts below all of
 				// them.
@@ -340,6 +357,7 @@ namespace LorsaLio
 					string[] splitt = tmpDoc.TextRows[tmpDoc.Offset].ColumnSize.Split(tmpDoc.TextRows[tmpDoc.Offset].SpliterChar);
 					
 					if (splitt.Length == 1) {
+						float height = tmpDoc.TextRows[tmpDoc.Offset].Font.GetHeight(e.Graphics);
 						// print text
 						if (Print(tmpDoc.TextRows[tmpDoc.Offset], 
 						          e, x, y)) {
@@ -347,9 +365,8 @@ namespace LorsaLio
 							if (tmpDoc.Offset > tmpDoc.TextRows.GetUpperBound(0))
 								break;
 						}
-						// This runs after Offset has moved on, so the height added comes from the
-						// next row's font.
-						y+=tmpDoc.TextRows[tmpDoc.Offset].Font.GetHeight(e.Graphics);
+						// the height of the row just printed
+						y+=height;
 					} else if (Print(tmpDoc.TextRows[tmpDoc.Offset], e, x, ref y, splitt)) {
 						tmpDoc.Offset++;
 						if (tmpDoc.Offset > tmpDoc.TextRows.GetUpperBound(0))
@@ -362,15 +379,15 @@ namespace LorsaLio
 					- (float)e.MarginBounds.Bottom) /2;
 				Print(tmpDoc.FooterRow, e, x, y);
 				
-				Form frmEmpty = new Form();
 				Font fontPrint = new Font("Arial", 8);
 				float xPage = e.MarginBounds.Width 
-					- frmEmpty.CreateGraphics().MeasureString("- " + tmpDoc.PageNumber + " -", fontPrint).Width;
+					- e.Graphics.MeasureString("- " + tmpDoc.PageNumber + " -", fontPrint).Width;
 
 				e.Graphics.DrawString("- " + tmpDoc.PageNumber + " -", fontPrint, 
 				                      Brushes.Black, 
 				                      e.MarginBounds.X + (xPage/2), 
 				                      y);
+				fontPrint.Dispose();
 				if (tmpDoc.Offset <= tmpDoc.TextRows.GetUpperBound(0))
 					e.HasMorePages = true;
 				else {
@@ -380,6 +397,12 @@ namespace LorsaLio
 					tmpDoc.PageNumber = 0;
 				}
 			} catch (Exception ex) {
+				// the next preview or print starts again at page 1 with the rows' full texts
+				foreach (DictionaryEntry org in orgTexts)
+					((NORRELIXText)org.Key).Text = (string)org.Value;
+				orgTexts.Clear();
+				doc.Offset = 0;
+				doc.PageNumber = 0;
 				args.Ex=ex;
 				if (traceHandler != null) traceHandler(args);
 			} 
