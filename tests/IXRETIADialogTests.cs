@@ -106,6 +106,26 @@ namespace VokabelTrainer.Tests
 		}
 
 		[Fact]
+		public void VokabelnOrdnenListsTheDoubleClickedCategoryAndIgnoresEmptySpace()
+		{
+			DALSAVANApp app = DalInstall.Login(DalInstall.Folder(), "Anna");
+			app.NewVokabel("house", "Haus", "Unit 1");
+			frmVokabelnOrdnen frm = new frmVokabelnOrdnen(ref app);
+			frm.Show();
+			TreeView tree = (TreeView)frm.Controls.Find("treeView1", true)[0];
+			System.Reflection.MethodInfo doubleClick = typeof(frmVokabelnOrdnen).GetMethod("treeView1_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			// no node selected yet
+			tree.SelectedNode = null;
+			doubleClick.Invoke(frm, new object[] { tree, EventArgs.Empty });
+			tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Unit 1");
+			tree.SelectedNode.Expand();
+			doubleClick.Invoke(frm, new object[] { tree, EventArgs.Empty });
+			ListView words = (ListView)frm.Controls.Find("livVokabels", true)[0];
+			Assert.Equal("house", words.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+			frm.Dispose();
+		}
+
+		[Fact]
 		public void CatGroupLinksCategoriesToItsGroups()
 		{
 			DALSAVANApp app = DalInstall.Login(DalInstall.Folder(), "Anna");

@@ -263,6 +263,7 @@ namespace VokabelTrainer.Tests
 		{
 			frmMainVT frm = Window("E|house|Haus");
 			DALSAVANApp app = Get<DALSAVANApp>(frm, "app");
+			app.LogNewUser(Guid.NewGuid().ToString("N"), "pw");
 			string next = Guid.NewGuid().ToString("N");
 			app.LogNewUser(next, "pw");
 			DalInstall.Word(Db(), app.GetUserOid(next), "F", "chat", "Katze", 1, DateTime.Now);
@@ -271,6 +272,8 @@ namespace VokabelTrainer.Tests
 			TextBox question = Get<TextBox>(frm, "txtShowQuestion");
 			Assert.Equal("house", question.Text);
 			Click(frm, "btnTraining_Click");
+			// the next user types the name instead of choosing it from the list
+			int tries = 0;
 			Timer timer = new Timer();
 			timer.Interval = 300;
 			timer.Tick += delegate
@@ -278,8 +281,12 @@ namespace VokabelTrainer.Tests
 				foreach (Form f in Application.OpenForms)
 					if (f is frmUserLogin)
 					{
-						foreach (ListViewItem item in ((ListView)f.Controls.Find("livUsers", true)[0]).Items)
-							item.Selected = item.Text == next;
+						if (tries++ > 0)
+						{
+							f.Close();
+							break;
+						}
+						f.Controls.Find("User", true)[0].Text = next;
 						f.Controls.Find("Password", true)[0].Text = "pw";
 						((Button)f.Controls.Find("btnLoadUser", true)[0]).PerformClick();
 						break;

@@ -134,6 +134,7 @@ namespace IXRETIA {
             Beeep.WindowsBeep(Beeep.BeepType.Exclamation);
 
         f.ShowDialog();
+        f.Dispose();
     }
     #endregion
 
@@ -148,6 +149,7 @@ namespace IXRETIA {
         Application.DoEvents();
         dr = f.ShowDialog();
         f.OnSuccessfulLogged -= new frmUserLogin.LoggedSuccessfulEventHandler(OnSuccessfulLogged);
+        f.Dispose();
         return dr;
     }
     #endregion

@@ -515,6 +515,7 @@ namespace IXRETIA
             inLogon.OnSuccessfulLogged += new frmUserLogin.LoggedSuccessfulEventHandler(OnSuccessfulLogged);
             inLogon.ShowDialog();
             inLogon.OnSuccessfulLogged -= new frmUserLogin.LoggedSuccessfulEventHandler(OnSuccessfulLogged);
+            inLogon.Dispose();
             app.UserID = this.UserOID;
             Application.DoEvents();
             FillListCategorie();
@@ -1753,6 +1754,8 @@ namespace IXRETIA
                 {
                     components.Dispose();
                 }
+                eyesTimer.Dispose();
+                rightAnswer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -347,6 +347,7 @@ namespace IXRETIA.AppClasses
 			else
 				this.btnDataImport.Enabled = false;
             this.Cursor = Cursors.Default;
+			ofd.Dispose();
 		}
 
 		private void chkAllSelected_CheckedChanged(object sender, System.EventArgs e)

@@ -66,6 +66,7 @@ namespace IXRETIA.AppClasses
         {
             app.OnLogged += new DALSAVANApp.SuccessfulLoggedEventHandler(this.OnLogged);
             timer.Elapsed += new ElapsedEventHandler(OnTimer_Elapsed);
+            timer.SynchronizingObject = this;
         }
 
         public frmUserLogin(string LoadedUser)
@@ -73,7 +74,9 @@ namespace IXRETIA.AppClasses
             InitializeComponent();
             app.OnLogged += new DALSAVANApp.SuccessfulLoggedEventHandler(this.OnLogged);
             timer.Elapsed += new ElapsedEventHandler(OnTimer_Elapsed);
+            timer.SynchronizingObject = this;
             loadedUser = LoadedUser;
+            SetLanguageOnControllText();
         }
 
         ~frmUserLogin()
@@ -96,6 +99,7 @@ namespace IXRETIA.AppClasses
                 {
                     components.Dispose();
                 }
+                timer.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -441,10 +445,13 @@ namespace IXRETIA.AppClasses
 
         private void UserCheckPassword()
         {
-            //When nothing is selected select the first one
+            //When nothing is selected select the typed user, or the first one when no name is typed
             if(livUsers.SelectedItems.Count == 0 && livUsers.Items.Count > 0)
             {
-                livUsers.Items[0].Selected=true;
+                livUsers.Items[0].Selected = User.Text.Trim() == string.Empty;
+                foreach (ListViewItem item in livUsers.Items)
+                    if (item.Text == User.Text.Trim())
+                        item.Selected = true;
             }
 
             foreach (ListViewItem item in livUsers.SelectedItems)

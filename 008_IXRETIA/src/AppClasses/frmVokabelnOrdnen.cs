@@ -642,7 +642,7 @@ namespace IXRETIA.AppClasses
 			if (sender.GetType() == typeof(TreeView))
 			{
 				TreeView tv = (TreeView)sender;
-				if (tv.SelectedNode.Tag == null && tv.SelectedNode.IsExpanded)
+				if (tv.SelectedNode != null && tv.SelectedNode.Tag == null && tv.SelectedNode.IsExpanded)
 				{
 					this.FillListView(tv.SelectedNode.Text);
 				}

@@ -224,8 +224,16 @@ namespace IXRETIA.AppClasses.ctrl
 
 
 			// Subfolders are visited only after the current folder has been checked and was
-			// readable.
-			DirectoryInfo[] subDirectoryInfos = directoryInfo.GetDirectories();
+			// readable; a folder whose subfolders can't be listed is skipped below.
+			DirectoryInfo[] subDirectoryInfos;
+			try
+			{
+				subDirectoryInfos = directoryInfo.GetDirectories();
+			}
+			catch
+			{
+				return;
+			}
 			foreach (DirectoryInfo subDirectoryInfo in subDirectoryInfos)
 			{
 				this.SearchAllDirs(subDirectoryInfo);
