@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using NORRELIXTools;
@@ -580,7 +581,8 @@ namespace IXRETIA.AppClasses
 				{
 				if (Result == DialogResult.OK)
 				{
-							foreach (string cat3 in app.ReadUsersCategories(app.UserID))
+							// the stored categories and those made in this dialog so far
+							foreach (string cat3 in app.ReadUsersCategories(app.UserID).Concat(treeView1.Nodes.Cast<TreeNode>().Select(node => node.Text)))
 							{
 								if (cat3 == ibox.Input.ToString().Trim())
 								{
