@@ -117,12 +117,14 @@ namespace VokabelTrainer.Tests
 			Assert.True(rar.UnZipFile(zip));
 			Assert.Equal("Vokabeln Vokabeln Vokabeln", File.ReadAllText(zip));
 
-			// a wrong password fails and leaves nothing behind
+			// a wrong password fails and keeps the archive, which the right one still unpacks
 			zip = rar.ZipFile(file);
 			RarLib wrong = new RarLib();
 			wrong.Password = "falsch";
 			Assert.False(wrong.UnZipFile(zip));
-			Assert.False(File.Exists(zip));
+			Assert.False(File.Exists(zip + ".tmp"));
+			Assert.True(rar.UnZipFile(zip));
+			Assert.Equal("Vokabeln Vokabeln Vokabeln", File.ReadAllText(zip));
 		}
 
 		[Fact]

@@ -92,6 +92,8 @@ namespace GalriNia
         public string ZipFile(string CurrentFileName)
         {
             Crc32 crc32 = new Crc32();
+            //ZIP Data einlesen
+            FileStream FSO = File.OpenRead(CurrentFileName);
             // The archive is written next to the source with the suffix appended, e.g. "a.txt"
             // becomes "a.txt.rar"; an existing file of that name is overwritten.
             ZipOutputStream zs = new ZipOutputStream(File.Create(CurrentFileName + Suffix));
@@ -99,8 +101,6 @@ namespace GalriNia
             // without compression.
             zs.SetLevel((int)RarLevel);
 
-            //ZIP Data einlesen
-            FileStream FSO = File.OpenRead(CurrentFileName);
             // The whole file is buffered in memory, so its length must fit in a single byte array.
             byte[] buffer = new byte[FSO.Length];
             FSO.Read(buffer, 0, buffer.Length);
@@ -151,6 +151,9 @@ namespace GalriNia
                     // create file
                     if (fileName != String.Empty)
                     {
+                        // Nur ein Eintrag passt an die Stelle des Archivs
+                        if (fileStream != null)
+                            throw new IOException("Das Archiv enthält mehr als eine Datei.");
                         // dateiname.zipx.tmp wird angelegt 
                         fileStream = File.Create(FileName + ".tmp");
 
@@ -174,13 +177,11 @@ namespace GalriNia
                         fileStream.Close();
                     }
                 }
-                // The input stream must be closed before the archive can be deleted and replaced,
-                // since the open handle would block the delete.
+                // The input stream must be closed before the archive can be replaced, since the
+                // open handle would block it.
                 s.Close();  
-                // Alte *.ZIP löschen
-                File.Delete(FileName);
-                // *.ZIPX wird zur *.ZIP umbenannt
-                File.Move(FileName + ".tmp", FileName);
+                // *.ZIPX ersetzt die *.ZIP; ohne *.ZIPX bleibt die *.ZIP unverändert
+                File.Copy(FileName + ".tmp", FileName, true);
                 // *.ZIPX wird gelöscht
                 File.Delete(FileName + ".tmp");
                 Success = true;
@@ -201,9 +202,8 @@ namespace GalriNia
                         {
                             fileStream.Close();
                         }
-                        // On any failure once the streams are closed, both the archive and the
-                        // .tmp file are deleted, so nothing of the input is left behind.
-                        File.Delete(FileName);
+                        // On any failure once the streams are closed, the .tmp file is deleted
+                        // and the archive is kept as it was.
                         File.Delete(FileName + ".tmp");
                     }
                 }
