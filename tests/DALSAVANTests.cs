@@ -176,6 +176,8 @@ namespace VokabelTrainer.Tests
 		public void AnswersMoveWordsBetweenTraysAndWriteTheStatistic()
 		{
 			DALSAVANApp app = DalInstall.Login(dir, User);
+			// multiple choice with no words loaded asks nothing
+			Assert.False(app.GiveBackMultipleQuestion());
 			app.NewVokabel("Haus", "house ~ Gebäude", "Unit");
 			app.ClosedConnection();
 			DalInstall.Word(Path.Combine(dir, "Data", "dbVT.dat"), app.UserID, "Unit", "Baum", "tree", 3, DateTime.Now.AddDays(-4));
@@ -216,6 +218,10 @@ namespace VokabelTrainer.Tests
 			app.OnTraysInfo += t => trays = t;
 			app.ReadVokabelTrainingCategorie("Due");
 			Assert.Equal(new[] { 12, 1, 2, 2, 2, 2, 2, 1, 6 }, trays.CountTrays);
+			// opening the category for editing counts its trays afresh
+			DalInstall.Words(app, "Due");
+			Assert.Equal(new[] { 12, 1, 2, 2, 2, 2, 2, 1, 0 }, trays.CountTrays);
+			app.ReadVokabelTrainingCategorie("Due");
 			app.ResetTray7("Due", app.UserID);
 			Assert.Equal(new[] { 0, 3 }, new[] { trays.CountTray(7), trays.CountTray(6) });
 		}
@@ -242,6 +248,15 @@ namespace VokabelTrainer.Tests
 			Assert.True(app.Categorie_GetOID("C") > 0);
 			app.GroupeRemove("G");
 			Assert.Empty(app.GroupsOfUser());
+
+			// a table whose fields keep the default Index 0 gets them in the order they were added
+			DALSAVAN.Data.Fields fields = new DALSAVAN.Data.Fields();
+			fields.Add(new DALSAVAN.Data.Field { Name = "A" });
+			fields.Add(new DALSAVAN.Data.Field { Name = "B" });
+			IDisposable con = (IDisposable)Activator.CreateInstance(typeof(DALSAVAN.Data.SQL).Assembly.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + Path.Combine(dir, "Data", "dbVT.dat"));
+			Assert.True((bool)typeof(DALSAVAN.Data.SQL).GetMethod("CreateTable").Invoke(new DALSAVAN.Data.SQL(), new object[] { "TBL_TEST", fields, con }));
+			con.Dispose();
+			Assert.Equal("0", DalInstall.Sql(Path.Combine(dir, "Data", "dbVT.dat"), "SELECT COUNT(A + B) FROM TBL_TEST"));
 		}
 
 		[Fact]
@@ -322,7 +337,7 @@ namespace VokabelTrainer.Tests
 			transfer.Path = old;
 			Assert.True(transfer.Start());
 			Assert.Equal("dal-opa", users[0].UserName);
-			transfer.DataTransferNow(users);
+			Assert.True(transfer.DataTransferNow(users));
 
 			DALSAVANApp app = DalInstall.Login(dir, "dal-opa");
 			Assert.True(app.LogCheckPassword(app.UserID.ToString(), "alt"));
@@ -331,6 +346,14 @@ namespace VokabelTrainer.Tests
 			app.OnStatistik += s => statistic = s;
 			app.ReadUserStatistik();
 			Assert.Equal("Richtig: 6 / Falsch: 1 / Note: 3+", statistic.Overall);
+
+			// a word without a date stops the transfer, which then says so
+			DalInstall.Sql(old, "INSERT INTO tVokabel VALUES (?, ?, ?, ?, ?, ?, ?)", 3, "Alt", "neu", "new", 7, 0, 0);
+			DalInstall.Sql(old, "INSERT INTO tLernkasten VALUES (?, ?, NULL, ?)", 3, 7, 1);
+			transfer = new NORRELIXDataTransfer(dir);
+			transfer.Path = old;
+			Assert.True(transfer.Start());
+			Assert.False(transfer.DataTransferNow(users));
 		}
 
 		[Fact]

@@ -168,8 +168,9 @@ namespace DALSAVAN
 					this.CategorieRemove(val.ToString());
 				}
 			}
-			catch(System.Exception )
+			catch(System.Exception exp)
 			{
+				this.ErrorHandler(exp);
 			}
 		}//CheckCategoriesInTable
 		/// <remarks>
@@ -256,7 +257,8 @@ namespace DALSAVAN
 			}
 			finally
 			{
-				reader.Close();
+				if(reader != null)
+					reader.Close();
 			}
 			return arrList;
 		}//CategoriesChecked
@@ -363,7 +365,8 @@ namespace DALSAVAN
 			}
 			finally
 			{
-				reader.Close();
+				if(reader != null)
+					reader.Close();
 			}
 			return arrList;
 		}//GroupsOfUser
@@ -970,7 +973,7 @@ namespace DALSAVAN
 			}
 			finally
 			{
-				if(reader.IsClosed == false)
+				if(reader != null && reader.IsClosed == false)
 					reader.Close();
 			}
 			return users;
@@ -1536,7 +1539,7 @@ namespace DALSAVAN
 			if(this.vokabels != null)
 				this.vokabels.Clear();
 			DataRow[] drConfiremed;
-			if(categorie.IndexOf("Alle") > -1)
+			if(System.Array.IndexOf(cat, "Alle") > -1)
 			{
 				drConfiremed = this.dtVokabels.Select("VOK_USR_OID = " + this.UserID);
 			}
@@ -1738,7 +1741,7 @@ namespace DALSAVAN
 			if(this.progstatus == enmProgstatus.unknow)
 				return false;
 
-			if(GetVokabelsCountOfCategorie(vokabels[0].Categorie) <= 3)
+			if(vokabels.Count > 0 && GetVokabelsCountOfCategorie(vokabels[0].Categorie) <= 3)
 			{
 				SelfMsgBox msg = new SelfMsgBox("Um diese Funktion zu nutzen, müssen in der Kategorie / Unit mehr als 3 Vokabeln sein!","Hinweis",Buttons.OK,Icons.Warning,
 					MultiLanguage["275"].ToString(), MultiLanguage["274"].ToString(), MultiLanguage["273"].ToString(), MultiLanguage["276"].ToString());
@@ -2065,6 +2068,10 @@ namespace DALSAVAN
 			bool isOK = false;			
 			if(this.vokabels != null)
 				this.vokabels.Clear();
+			for(int i = 0; i <= 8; i++)
+			{
+				this.args.CountTrays[i] = 0;
+			}
 			DataRow[] rows;
 			if(categorie == "Alle")
 			{
@@ -2095,6 +2102,7 @@ namespace DALSAVAN
 				{
 					this.OnTraysInfo(this.args);
 				}
+				isOK = true;
 			}
 			return isOK;
 		}//ReadAllVokabelsFromCategorie
@@ -2690,10 +2698,10 @@ namespace DALSAVAN
 			}
 			finally
 			{
-				if(reader.IsClosed == false)
+				if(reader != null && reader.IsClosed == false)
 					reader.Close();
 			}
-			for(int i = 0; i < grp.Count; i++)
+			for(int i = 0; cat != null && i < grp.Count; i++)
 			{
 				cat[i + 1] = grp[i].ToString() + " {gp}";
 			}

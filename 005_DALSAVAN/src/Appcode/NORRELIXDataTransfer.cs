@@ -171,6 +171,7 @@ namespace DALSAVAN.Appcode
         public bool DataTransferNow(NORRELIXUsers users)
         {
             bool success = false;
+            bool transferred = false;
             DataSet dsNew = null;
             try
             {
@@ -321,6 +322,7 @@ namespace DALSAVAN.Appcode
                     this.daVokabeln.Update(dsNew.Tables["TBL_VOKABEL"]);
                     this.daStatistic.Update(dsNew.Tables["TBL_STATISTIC"]);
                 }
+                transferred = true;
             }
             catch (Exception err)
             {
@@ -333,8 +335,8 @@ namespace DALSAVAN.Appcode
                     this.con.Close();
             }
 
-            // Always returns true; failures are only reported through OnTraceHandler.
-            return true;
+            // False when any step failed; the failure is reported through OnTraceHandler.
+            return transferred;
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace DALSAVAN.Data
                 // Fieldsdefinion
                 for (int index = 0; index < fields.Count; index++)
                 {
-                    sql += this.FieldDefinion(fields.GetFieldByIndex(index));
+                    sql += this.FieldDefinion(fields.GetField(index));
                     if (index < fields.Count - 1)
                         sql += ", ";
                     else
