@@ -72,6 +72,7 @@ namespace DALSAVAN.Support
 				{
 					sw.WriteLine("SerialNo: " + objSerialNo.ToString());
 				}
+				softwareKey.Close();
 			}
 			softwareKey = Registry.LocalMachine.OpenSubKey(HKEY_SETUP,false);
 			if (softwareKey != null)
@@ -82,6 +83,7 @@ namespace DALSAVAN.Support
 					sw.WriteLine("omeliv: " + objomeliv.ToString());
 					
 				}
+				softwareKey.Close();
 			}
 			sw.WriteLine(sw.NewLine);
 			sw.Close();
