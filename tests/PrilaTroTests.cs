@@ -48,7 +48,7 @@ namespace VokabelTrainer.Tests
 			obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, null);
 		}
 
-		/// <summary>Runs the action, answering each reminder box with OK as a user does; returns their texts.</summary>
+		/// <summary>Runs the action, answering each reminder box (and message box) with OK as a user does; returns the reminders' texts.</summary>
 		static List<string> Answer(Action action)
 		{
 			List<string> texts = new List<string>();
@@ -57,7 +57,7 @@ namespace VokabelTrainer.Tests
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is NORRELIXTools.SelfMsgBox)
+					if (f is NORRELIXTools.SelfMsgBox || f.GetType().DeclaringType == typeof(MessageBox))
 					{
 						foreach (Control c in f.Controls)
 							if (c is Label) texts.Add(c.Text);
@@ -173,6 +173,18 @@ namespace VokabelTrainer.Tests
 
 			Call(app, "SetNever");
 			Assert.False(File.Exists(link));
+		}
+
+		[Fact]
+		public void ClosingTheSettingsWindowKeepsTheReminderInTheTray()
+		{
+			// the tray icon's file is not beside the test host: its message box is answered
+			Form frm = null;
+			Answer(delegate { frm = (Form)Activator.CreateInstance(typeof(VT2Reminder).Assembly.GetType("PrilaTro.frmVT2Reminder"), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { enmType.Settings }, null); });
+			frm.Close();
+			Assert.False(frm.IsDisposed);
+			Assert.False(frm.Visible);
+			frm.Dispose();
 		}
 	}
 }

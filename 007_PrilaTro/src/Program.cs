@@ -30,7 +30,8 @@ namespace PrilaTro {
         }
 
         protected static void vt2Reminder_Closing(object sender, CancelEventArgs e) {
-            Application.ExitThread();
+            if (!e.Cancel)
+                Application.ExitThread();
         }
     }
 }

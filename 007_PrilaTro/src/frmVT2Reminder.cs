@@ -224,7 +224,11 @@ namespace PrilaTro
         private void VT2Reminder_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (base.Visible)
+            {
                 this.HideMainFormHandler(sender, e);
+                // Cancelled where HideMainFormHandler keeps the reminder in the tray.
+                e.Cancel = !this.m_ReallyClose && this.StartType != enmType.Never && !this.rbtnNever.Checked;
+            }
             else
                 this.ShowMainFormHandler(sender, e);
         }
