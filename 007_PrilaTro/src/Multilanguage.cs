@@ -28,31 +28,36 @@ namespace PrilaTro
       dbase = new Database(strPath.Substring(8, strPath.LastIndexOf("\\") - 8));
       con = new OleDbConnection(dbase.ConString);
       con.Open();
-
-      string strSQL = "SELECT COUNT(*) FROM TPL_PARAMETERS WHERE PAR_KEY = 'Language'";
-      OleDbCommand cmd = new OleDbCommand(strSQL, con);
-      int IDExists = (int)cmd.ExecuteScalar();
-
-      if (IDExists > 0)
+      try
       {
-        strSQL = "SELECT PAR_VALUE FROM TPL_PARAMETERS WHERE PAR_KEY = 'Language'";
-        cmd = new OleDbCommand(strSQL, con);
-        OleDbDataReader idr = cmd.ExecuteReader();
-        idr.Read();
-        _language = idr[0].ToString();
-        idr.Close();
-      }
+        string strSQL = "SELECT COUNT(*) FROM TPL_PARAMETERS WHERE PAR_KEY = 'Language'";
+        OleDbCommand cmd = new OleDbCommand(strSQL, con);
+        int IDExists = (int)cmd.ExecuteScalar();
 
-      con.Close();
+        if (IDExists > 0)
+        {
+          strSQL = "SELECT PAR_VALUE FROM TPL_PARAMETERS WHERE PAR_KEY = 'Language'";
+          cmd = new OleDbCommand(strSQL, con);
+          OleDbDataReader idr = cmd.ExecuteReader();
+          idr.Read();
+          _language = idr[0].ToString();
+          idr.Close();
+        }
+      }
+      finally
+      {
+        con.Close();
+      }
 
       MultiLanguage=new Hashtable();
 
 			// Find Language File
+			StreamReader sr=null;
 			try
 			{
 				// Encoding.Default is the system ANSI code page, so language files must be saved
 				// in it.
-				StreamReader sr=new StreamReader(strPath.Substring(8, strPath.LastIndexOf("\\") - 8) + "\\Language\\" + _language + ".lg2",Encoding.Default);
+				sr=new StreamReader(strPath.Substring(8, strPath.LastIndexOf("\\") - 8) + "\\Language\\" + _language + ".lg2",Encoding.Default);
 				while(sr.Peek() > -1)
 				{
 					string line=sr.ReadLine();
@@ -74,6 +79,8 @@ namespace PrilaTro
 			catch(Exception ex)
 			{
 				// Any read error is shown to the user and a partial or empty table is returned.
+				if(sr != null)
+					sr.Close();
 				MessageBox.Show(ex.Message + " " + ex.StackTrace);
 			}
 

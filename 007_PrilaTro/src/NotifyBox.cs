@@ -29,6 +29,7 @@ namespace PrilaTro {
             // the label.
             Graphics g = notifyBox.CreateGraphics();
             lblText.Size = g.MeasureString(message, lblText.Font).ToSize();
+            g.Dispose();
             lblText.Location = new Point(0, 0);
             notifyBox.Controls.Add(lblText);
             notifyBox.Size = lblText.Size;

@@ -313,8 +313,14 @@ namespace PrilaTro
 				return;
 
 			timer.Enabled=false;
-			IsTimeForCheck();
-			timer.Enabled=true;
+			try
+			{
+				IsTimeForCheck();
+			}
+			finally
+			{
+				timer.Enabled=true;
+			}
     }
 		#endregion
 	}
