@@ -87,7 +87,7 @@ namespace Multilingual
 				}
 				
 			}
-
+			txtReader.Close();
 		
 		}
 	

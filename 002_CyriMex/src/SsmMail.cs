@@ -108,7 +108,7 @@ namespace CyriMex {
             Username = userName;
             Password = password;
             Attachments = attachments;
-            MailFilePath = storagePath;
+            StoragePath = storagePath;
             Priority = pritority;
             ProfileName = profileName;
             LogPath = logPath;
