@@ -264,13 +264,8 @@ namespace LorsaLio
 						y = _tmpY;
 						// The column share becomes "0<decimal separator><n>", so "25" reads as 0.25
 						// of the margin width in any culture.
-						// Example: 900 px of text in a 0.25 column of a 600 px margin gives
-						// 900/150 + 0.5 = 6.5, which rounds to 6 lines.
-						float tmpRowLength = Convert.ToInt32(Convert.ToSingle(lengthText) / (Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) +.5);
-						if (tmpRowLength < 1)
-							tmpRowLength = 1;
-						// calculate text rows (one and more): word wrap may need more lines than
-						// the estimate, and each line takes at least one character
+						// calculate text rows (one and more): the text is wrapped until it is used
+						// up, and each line takes at least one character
 						NORRELIXToPrintedRows rowPrint = new NORRELIXToPrintedRows(tmpStrings[i].Length);
 						rowPrint.ColumnAligan = text.Pos;
 						rowPrint.ColumnFont = text.Font;
@@ -278,7 +273,7 @@ namespace LorsaLio
 						rowPrint.ColumnY[0] = y;
 						// origin alignment
 						int srow = 0;
-						for (int row = 0; tmpStrings[i] != string.Empty; row ++) {
+						while (tmpStrings[i] != string.Empty) {
 							string strPrint = string.Empty;
 							if (Convert.ToSingle(lengthText) > Convert.ToSingle(e.MarginBounds.Width) * Convert.ToSingle(split[i])) {
 								strPrint = CheckLength(ref tmpStrings[i], text.Font, text.Pos, e, split[i]);

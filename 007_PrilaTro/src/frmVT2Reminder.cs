@@ -166,6 +166,9 @@ namespace PrilaTro
                 else
                 {
                     ShowNotifyMessage(this.Multilanguage["380"].ToString());
+                    // the reminder stays in the tray, so a window close is cancelled
+                    if (e is CancelEventArgs)
+                        ((CancelEventArgs)e).Cancel = true;
                 }
             }
         }
@@ -224,11 +227,7 @@ namespace PrilaTro
         private void VT2Reminder_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (base.Visible)
-            {
                 this.HideMainFormHandler(sender, e);
-                // Cancelled where HideMainFormHandler keeps the reminder in the tray.
-                e.Cancel = !this.m_ReallyClose && this.StartType != enmType.Never && !this.rbtnNever.Checked;
-            }
             else
                 this.ShowMainFormHandler(sender, e);
         }

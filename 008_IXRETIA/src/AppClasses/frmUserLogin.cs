@@ -72,9 +72,7 @@ namespace IXRETIA.AppClasses
         public frmUserLogin(string LoadedUser)
         {
             InitializeComponent();
-            app.OnLogged += new DALSAVANApp.SuccessfulLoggedEventHandler(this.OnLogged);
-            timer.Elapsed += new ElapsedEventHandler(OnTimer_Elapsed);
-            timer.SynchronizingObject = this;
+            Init();
             loadedUser = LoadedUser;
             SetLanguageOnControllText();
         }
