@@ -91,7 +91,7 @@ namespace PrilaTro
 		{
 
       // The constructor itself queries and shows the reminders; the object is not used afterwards.
-      VT2Reminder SIBr = new VT2Reminder();
+      VT2Reminder reminder = new VT2Reminder();
 
 		}
 
@@ -161,7 +161,7 @@ namespace PrilaTro
 			if(isCheck)
 			{
 
-        VT2Reminder SIBr = new VT2Reminder();
+        VT2Reminder reminder = new VT2Reminder();
 
 				SetValueOnDB();
 				
