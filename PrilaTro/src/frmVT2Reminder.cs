@@ -101,13 +101,13 @@ namespace PrilaTro
         {
             try
             {
-                MenuItem rebuildItem = new MenuItem(this.Multilanguage["302"].ToString());
-                rebuildItem.Click += new EventHandler(this.OnRebuildItem_Click);
-                this.conMenu.MenuItems.Add(rebuildItem);
+                MenuItem settingsItem = new MenuItem(this.Multilanguage["302"].ToString());
+                settingsItem.Click += new EventHandler(this.OnSettingsItem_Click);
+                this.conMenu.MenuItems.Add(settingsItem);
 
                 // A caption of "-" makes this item a separator line.
-                MenuItem setDefItem = new MenuItem("-");
-                this.conMenu.MenuItems.Add(setDefItem);
+                MenuItem separatorItem = new MenuItem("-");
+                this.conMenu.MenuItems.Add(separatorItem);
                 
                 MenuItem checkItem = new MenuItem(this.Multilanguage["367"].ToString());
                 checkItem.Click += new EventHandler(this.OnCheckItem_Click);
@@ -118,7 +118,7 @@ namespace PrilaTro
                 this.conMenu.MenuItems.Add(timeItem);
 
                 MenuItem exitItem = new MenuItem(this.Multilanguage["159"].ToString());
-                exitItem.Click += new EventHandler(this.Oncitem_Click);
+                exitItem.Click += new EventHandler(this.OnExitItem_Click);
                 this.conMenu.MenuItems.Add(exitItem);
 
             
@@ -190,7 +190,7 @@ namespace PrilaTro
             tBox.Start();
         }
 
-        private void OnRebuildItem_Click(object sender, System.EventArgs e)
+        private void OnSettingsItem_Click(object sender, System.EventArgs e)
         {
             if (base.Visible)
                 this.HideMainFormHandler(sender, e);
@@ -204,7 +204,7 @@ namespace PrilaTro
             app.Remind();
         }
 
-        private void Oncitem_Click(object sender, System.EventArgs e)
+        private void OnExitItem_Click(object sender, System.EventArgs e)
         {
             // Must be set before the call so HideMainFormHandler takes the exit path.
             this.m_ReallyClose = true;
