@@ -24,7 +24,7 @@ namespace PrilaTro
     /// </summary>
     public Hashtable GetLanguage()
     {
-      string strPath = System.Reflection.Assembly.GetExecutingAssembly().CodeBase.Replace("/","\\");;
+      string strPath = System.Reflection.Assembly.GetExecutingAssembly().CodeBase.Replace("/","\\");
       dbase = new Database(strPath.Substring(8, strPath.LastIndexOf("\\") - 8));
       con = new OleDbConnection(dbase.ConString);
       con.Open();
