@@ -191,17 +191,17 @@ namespace LorsaLio
 					while (e.MarginBounds.Width < lengthText) {
 						// CheckLength takes the leading piece off text.Text, so each pass prints
 						// the next part of the row.
-						string width = CheckLength(ref text, e); // width
+						string strPrint = CheckLength(ref text, e);
 						float xOffset=0;
 						
 						if (text.Pos != enmPos.left) {
 							xOffset = e.MarginBounds.Width 
-								- e.Graphics.MeasureString(width, text.Font).Width;
+								- e.Graphics.MeasureString(strPrint, text.Font).Width;
 							if (text.Pos == enmPos.center) {
 								xOffset /= 2;
 							}
 						}
-						e.Graphics.DrawString(width, text.Font, Brushes.Black, x+xOffset, y);
+						e.Graphics.DrawString(strPrint, text.Font, Brushes.Black, x+xOffset, y);
 						
 						// A body row returns false, so the caller does not advance Offset and the
 						// rest of the row is printed from the next line, on the next page if this
