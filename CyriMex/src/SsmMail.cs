@@ -115,8 +115,8 @@ namespace CyriMex {
             // The file name joins ProfileName, "_", the current local tick count formatted as a
             // TimeSpan (d.hh:mm:ss.fffffff) and ".ssm", e.g. "Report_738000.09:30:15.1234567.ssm".
             // The three-argument constructor leaves it empty.
-            TimeSpan x = new TimeSpan(System.DateTime.Now.Ticks);
-            _FileName = ProfileName + "_" + x.ToString() + ".ssm";
+            TimeSpan now = new TimeSpan(System.DateTime.Now.Ticks);
+            _FileName = ProfileName + "_" + now.ToString() + ".ssm";
         }
         /// <summary>
         /// 发送自定义格式Mail
@@ -163,20 +163,20 @@ namespace CyriMex {
             if (Attachments != null) {
                 count = Attachments.Length + 1;
             }
-            SsmMailAttachment[] f = new SsmMailAttachment[count];
-            f[0] = ((SsmMailAttachment)(o));
+            SsmMailAttachment[] newAttachments = new SsmMailAttachment[count];
+            newAttachments[0] = ((SsmMailAttachment)(o));
             if (Attachments != null) {
-                foreach (object Attach in Attachments) {
+                foreach (SsmMailAttachment Attach in Attachments) {
                     // The decrement inside the index fills slots from the end down to 1, so the
                     // existing items come out in reverse order. Example: with [A, B], adding C
-                    // sets count to 3, f[0] = C, A goes to f[2] and B to f[1], giving [C, B, A].
-                    f[count = count - 1] = ((SsmMailAttachment)(Attach));
+                    // sets count to 3, slot 0 gets C, A goes to slot 2 and B to slot 1, giving [C, B, A].
+                    newAttachments[count = count - 1] = Attach;
                 }
             }
             // A fresh array replaces Attachments, so an array a caller passed in or read earlier
             // is left as it was.
-            Attachments = new SsmMailAttachment[f.Length];
-            f.CopyTo(Attachments, 0);
+            Attachments = new SsmMailAttachment[newAttachments.Length];
+            newAttachments.CopyTo(Attachments, 0);
         }
         #endregion
 
