@@ -1568,7 +1568,7 @@ namespace DALSAVAN
 					{
 						if(VokJetAnswerCount.ContainsKey(vokabel.ID) == false)
 						{
-							VokJetAnswerCount.Add(vokabel.ID,(int) 0);
+							VokJetAnswerCount.Add(vokabel.ID,0);
 						}
 					}
 					else
@@ -1920,7 +1920,7 @@ namespace DALSAVAN
 						{
 							VokJetAnswerCount.Remove(vokabel.ID);
 						}
-						this.VokJetAnswerCount.Add(vokabel.ID,(int) vokabel.CountJetAnswer);
+						this.VokJetAnswerCount.Add(vokabel.ID,vokabel.CountJetAnswer);
 					}
 				}
 				if(OnTraysInfo != null)
@@ -1942,7 +1942,7 @@ namespace DALSAVAN
 					//argo one Answer don't can jet the answerd
 					args.SubCountTray(vokabel.Tray);
 					vokabel.Tray = 1;
-					this.VokJetAnswerCount.Add(vokabel.ID, (int)0);
+					this.VokJetAnswerCount.Add(vokabel.ID, 0);
 					args.AddCountTray(vokabel.Tray);
 				}
 				vokabel.CountJetAnswer = 0;
@@ -2569,7 +2569,7 @@ namespace DALSAVAN
 					sumBad = sumBad + (int)row["STA_BAD_ANSWER"];
 					row.Delete();
 				}
-				newRow["STA_DATE"] = Convert.ToDateTime(weekAgo).AddDays(-1);
+				newRow["STA_DATE"] = weekAgo.AddDays(-1);
 				newRow["STA_GOOD_ANSWER"] = sumGood;
 				newRow["STA_BAD_ANSWER"] = sumBad;
 				newRow["STA_USR_OID"] = UserOid;
