@@ -2034,8 +2034,6 @@ namespace DALSAVAN
 				row["VOK_TRAY"] = vokabel.Tray;
 				if(add)
 				{
-					DataRow[] seRow = this.dtVokabels.Select("VOK_ANSWER = '" + vokabel.Answer.Replace("'","''") + "' AND VOK_QUESTION = '" + vokabel.Question.Replace("'","''") + "'");
-					int xx = seRow.Length;
 					if(this.vokabels.Contains(vokabel) == false)
 					{
 						da.RowUpdated += new OleDbRowUpdatedEventHandler(OnRowUpdated);
@@ -2297,7 +2295,7 @@ namespace DALSAVAN
 			{
 				NORRELIXVokabel vokabel = vokabels.GetByNORRELIXVokabelID(Convert.ToInt32(oid));
 				vokabel.Removed = true;
-				DataRow[] rows = this.dtVokabels.Select("VOK_OID = " + oid.ToString());
+				DataRow[] rows = this.dtVokabels.Select("VOK_OID = " + oid);
 				rows[0].Delete();
 				this.da.Update(this.dtVokabels);
 				vokabels.Remove(vokabel);
