@@ -1091,7 +1091,7 @@ namespace DALSAVAN
 			//Check the version
 			if(this.progstatus == enmProgstatus.unknow)
 				return false;
-			bool New = false;
+			bool deleted = false;
 			try
 			{
 				int userOid = Convert.ToInt32(UserOid);
@@ -1100,7 +1100,7 @@ namespace DALSAVAN
 				int value = cmd.ExecuteNonQuery();
 				if(value > 0)
 				{
-					New = true;
+					deleted = true;
 				}
 				strSql = "DELETE FROM TBL_VOKABEL WHERE VOK_USR_OID = " + userOid ;
 				cmd = new OleDbCommand(strSql,this.con);
@@ -1114,7 +1114,7 @@ namespace DALSAVAN
 			{
 				this.ErrorHandler(ex);
 			}
-			return New;
+			return deleted;
 		}//LogDeleteUser
 		/// <remarks>
 		/// Reads the Vokabels and the Statistic of the User from the Database
@@ -1664,7 +1664,7 @@ namespace DALSAVAN
 		}//GetUserName
 		public bool SetUserNameNew(string UserName,int UserOID)
 		{
-			bool x = true;
+			bool success = true;
 			try
 			{
 				string strSql = "UPDATE TBL_USER SET USR_NAME = ? WHERE USR_OID = " + UserOID;
@@ -1675,9 +1675,9 @@ namespace DALSAVAN
 			catch(Exception exp)
 			{
 				this.ErrorHandler(exp);
-				x = false;
+				success = false;
 			}
-			return x;
+			return success;
 		}//SetUserNameNew
 		public int GetUserOid(string UserName)
 		{
