@@ -170,18 +170,18 @@ namespace DALSAVAN.Appcode
         /// <returns>success</returns>
         public bool DataTransferNow(NORRELIXUsers users)
         {
-            bool success = false;
+            bool conOpened = false;
             bool transferred = false;
             DataSet dsNew = null;
             try
             {
-                // Opens the current-format database; success here only records that this call
+                // Opens the current-format database; conOpened only records that this call
                 // opened the connection, so finally closes it only then.
                 this.con = new OleDbConnection(this.dbase.ConString);
                 if (this.con.State != ConnectionState.Open)
                 {
                     this.con.Open();
-                    success = true;
+                    conOpened = true;
                 }
 
                 // Get the new modified data structure
@@ -331,7 +331,7 @@ namespace DALSAVAN.Appcode
             }
             finally
             {
-                if (success)
+                if (conOpened)
                     this.con.Close();
             }
 
