@@ -2380,7 +2380,6 @@ namespace DALSAVAN
 		{
 			if(e.StatementType == StatementType.Insert)
 			{
-				OleDbConnection cnt = new OleDbConnection(this.dbase.ConString);
 				bool openIt = false;
 				try
 				{
@@ -2416,7 +2415,6 @@ namespace DALSAVAN
 		{
 			if(e.StatementType == StatementType.Insert)
 			{
-				OleDbConnection cnt = new OleDbConnection(this.dbase.ConString);
 				bool openIt = false;
 				try
 				{
