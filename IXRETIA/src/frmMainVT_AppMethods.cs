@@ -122,7 +122,7 @@ namespace IXRETIA {
           Application.Exit();
     }
 
-    #region appication Methods
+    #region application Methods
 
     #region daysToOverstep
     private void daysToOverstep()
