@@ -430,7 +430,7 @@ namespace IXRETIA
         private void CheckUpdateVersion()
         {
             UpdateVersion up = new UpdateVersion();
-            if ((bool)up.CheckUpdateVersion("http://www.vt-download.example/Download/vt2.ver", Application.ProductVersion.ToString()))
+            if (up.CheckUpdateVersion("http://www.vt-download.example/Download/vt2.ver", Application.ProductVersion))
             {
                 try
                 {
