@@ -472,7 +472,7 @@ namespace IXRETIA
                     if (fi.Extension == ".lg2")
                     {
                         MenuItem language = new MenuItem(fi.Name.Substring(0, fi.Name.LastIndexOf(".")));
-                        language.Click += new EventHandler(Languag_Click);
+                        language.Click += new EventHandler(Language_Click);
                         this.mnuLanguage.MenuItems.Add(language);
                         if (app.GetLanguage() == language.Text)
                         {
@@ -487,7 +487,7 @@ namespace IXRETIA
             }
         }
 
-        private void Languag_Click(object sender, EventArgs e)
+        private void Language_Click(object sender, EventArgs e)
         {
             MenuItem myLanguage = (MenuItem)sender;
             app.SetLanguage(myLanguage.Text);
