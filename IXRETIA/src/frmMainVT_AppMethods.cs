@@ -75,11 +75,11 @@ namespace IXRETIA {
 
       // The splash wait ends when either the splash thread finishes or thirty seconds pass from
       // this moment, whichever comes first.
-      DateTime d1 = DateTime.Now;
-      d1 = d1.AddSeconds(30);
+      DateTime splashEnd = DateTime.Now;
+      splashEnd = splashEnd.AddSeconds(30);
       // SplashTime holds the deadline as absolute ticks rather than a duration, so its Ticks are
       // compared directly with DateTime.Now.Ticks below.
-      TimeSpan SplashTime = new TimeSpan(d1.Ticks);
+      TimeSpan SplashTime = new TimeSpan(splashEnd.Ticks);
 
       
       CShowSplash objShowSplash = new CShowSplash();
@@ -92,7 +92,7 @@ namespace IXRETIA {
 
       // The main form is built while the splash is still showing, so its construction overlaps the
       // wait.
-      frmMainVT ff = new frmMainVT();
+      frmMainVT mainForm = new frmMainVT();
       // Polls every 100 ms; the splash may still be running when the deadline breaks the loop.
       while (thSplash.IsAlive)
       {
@@ -117,7 +117,7 @@ namespace IXRETIA {
       if (Result == 2)
           Application.Exit();
       else if (Result == 1)
-          Application.Run(ff);
+          Application.Run(mainForm);
       else
           Application.Exit();
     }
