@@ -218,7 +218,7 @@ namespace IXRETIA.AppClasses
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Importieren...";
-			this.Load += new System.EventHandler(this.frmPrint_Load);
+			this.Load += new System.EventHandler(this.frmDataImport_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -231,7 +231,7 @@ namespace IXRETIA.AppClasses
 			this.Close();
 		}
 
-		private void frmPrint_Load(object sender, System.EventArgs e)
+		private void frmDataImport_Load(object sender, System.EventArgs e)
 		{
 
 		}
