@@ -273,7 +273,7 @@ namespace IXRETIA.AppClasses
 
                 // The resource name must match the embedded resource exactly. Otherwise
                 // GetManifestResourceStream returns null and constructing the Bitmap fails.
-                btnChancel.Image = (Image)new Bitmap( Assembly.GetExecutingAssembly().GetManifestResourceStream( "IXRETIA.img.Icon.ok_small.ico" )  );
+                btnChancel.Image = new Bitmap( Assembly.GetExecutingAssembly().GetManifestResourceStream( "IXRETIA.img.Icon.ok_small.ico" )  );
                 btnChancel.Location = new Point( 96, 144 );
                 btnChancel.Text = app.MultiLanguage["109"].ToString();
             }

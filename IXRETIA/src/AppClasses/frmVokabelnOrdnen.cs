@@ -440,7 +440,7 @@ namespace IXRETIA.AppClasses
 				Point destination = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
 
 				// Determines what Node in the treeview we are working with
-				TreeNode destinationNode = (TreeNode)((TreeView)sender).GetNodeAt(destination);
+				TreeNode destinationNode = ((TreeView)sender).GetNodeAt(destination);
 				// A drop on empty space below the nodes is ignored.
 				if (destinationNode == null)
 					return;
